@@ -1,0 +1,9 @@
+using UnityEngine;
+public class GetSapwonPointForPower : MonoBehaviour 
+{
+
+	public GameObject[] powerSpawnPointArray=new GameObject[3];
+	
+	
+	
+}
