@@ -106,6 +106,7 @@ public class ClickManagerHUD : MonoBehaviour
 	{
 		highScoreScript = GameObject.Find ("fbHighScoreGO").GetComponent<HighScoreDataScript> ();
 		scoreScript = GameObject.Find ("GameManager").GetComponent<ScoreManager> ();
+		mShareContext = new AndroidJavaClass ("ShareContext");
 		mNerdFlurry = new NerdFlurry ();
 		mNerdFlurry.StartSession (FLURRY_API_KEY);
 		mNerdFlurry.LogEvent ("Night Surfer Event", true);
@@ -638,9 +639,20 @@ public class ClickManagerHUD : MonoBehaviour
 		}
 	}
 	void FaceBookLogIN ()
-	{}
+	{
+		FB.Login ("publish_actions", LoginCallback);
+	}
 	void FacebookLogInGameOver ()
 	{
+		FB.Login ("publish_actions", LoginCallback);
+	}
+	void LoginCallback (FBResult result)
+	{
+		if (FB.IsLoggedIn) {
+			PlayerPrefs.SetInt ("IsLoggedIn", 1);
+			PlayerPrefs.SetString ("PlayerFBId", FB.UserId);
+			fbintiialzescript.CheckInternetConnectionNew ();
+		}
 	}
 	public void MangeDailyMissionToken ()
 	{

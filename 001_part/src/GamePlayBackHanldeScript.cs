@@ -42,7 +42,7 @@ public class GamePlayBackHanldeScript : MonoBehaviour
 	{
 			// Passes when either power slot is empty; only both slots being full shows the
 			// notification instead.
-			if (power_upRef.CurrntPower == PowerUpManager.PowerUpState.Empty || power_upRef.CurrentPower2 == PowerUpManager.PowerUp2State.Empty) {
+			if (power_upRef.CurrntPower == PowerUpManager.PowerState.none || power_upRef.CurrentPower2 == PowerUpManager.PowerState.none) {
 				if (PlayerPrefs.GetInt ("EnableSpacilPower") == 1) {
 						// Resumes normal speed before activation, since the button can be pressed
 						// while time is scaled.
@@ -67,7 +67,7 @@ public class GamePlayBackHanldeScript : MonoBehaviour
 
 	public void ShowSpecialPowerupTornado ()
 	{
-			if (power_upRef.CurrntPower == PowerUpManager.PowerUpState.Empty || power_upRef.CurrentPower2 == PowerUpManager.PowerUp2State.Empty) {
+			if (power_upRef.CurrntPower == PowerUpManager.PowerState.none || power_upRef.CurrentPower2 == PowerUpManager.PowerState.none) {
 				// Tornado cannot stack with Boost or Double Jump; each Show method excludes the
 				// other two.
 				if (!playrScriptReff.ActiveBoost && !playrScriptReff.AllowDubleJump) {
@@ -97,7 +97,7 @@ public class GamePlayBackHanldeScript : MonoBehaviour
 
 	public void ShowSpecialPowerupBoost ()
 	{
-			if (power_upRef.CurrntPower == PowerUpManager.PowerUpState.Empty || power_upRef.CurrentPower2 == PowerUpManager.PowerUp2State.Empty) {
+			if (power_upRef.CurrntPower == PowerUpManager.PowerState.none || power_upRef.CurrentPower2 == PowerUpManager.PowerState.none) {
 				if (!playrScriptReff.ActivateTornado && !playrScriptReff.AllowDubleJump) {
 					if (PlayerPrefs.GetInt ("EnableSpacilPower") == 1) {
 							Time.timeScale = 1;
@@ -122,7 +122,7 @@ public class GamePlayBackHanldeScript : MonoBehaviour
 
 	public void ShowSpecialPowerupDoubleJump ()
 	{
-			if (power_upRef.CurrntPower == PowerUpManager.PowerUpState.Empty || power_upRef.CurrentPower2 == PowerUpManager.PowerUp2State.Empty) {
+			if (power_upRef.CurrntPower == PowerUpManager.PowerState.none || power_upRef.CurrentPower2 == PowerUpManager.PowerState.none) {
 				if (!playrScriptReff.ActiveBoost && !playrScriptReff.ActivateTornado) {
 					if (PlayerPrefs.GetInt ("EnableSpacilPower") == 1) {
 							Time.timeScale = 1;

@@ -36,6 +36,8 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
 	public GameObject gbLeaderBrd_HUDGO;
 	
 	void  Awake (){
+		UUID = SystemInfo.deviceUniqueIdentifier;
+		PlayerPrefs.SetString ("UUID", UUID);
 	}
 
 	void Start (){

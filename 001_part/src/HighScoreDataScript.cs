@@ -62,10 +62,8 @@ public class HighScoreDataScript : MonoBehaviour {
 		// If the player's id is missing from the list, IndexOf returns -1 and the index on the
 		// next line throws.
 		int temp = fbinitObj.userDataList.IndexOf (fbinitObj.userDataList.Find (x => x.fid ==  PlayerPrefs.GetString ("PlayerFBId")));
-		// This compares the saved best with the list entry, not the run's distance, so the saved
-		// best is overwritten with the current distance.
+		// A saved best above the list entry replaces the entry, so the saved best is kept.
 		if (PlayerPrefs.GetInt ("HighScore") > fbinitObj.userDataList[temp].score) {
-			PlayerPrefs.SetInt ("HighScore", (int)scoreScript.DistanceCoverd);
 			fbinitObj.userDataList[temp].score = PlayerPrefs.GetInt ("HighScore");
 			// Sorts in descending order so the highest score fills the first row.
 			fbinitObj.userDataList.Sort(delegate(FBDataInitializeScript.UserData x, FBDataInitializeScript.UserData y) {return y.score.CompareTo(x.score);});

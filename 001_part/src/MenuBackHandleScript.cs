@@ -71,7 +71,7 @@ public class MenuBackHandleScript : MonoBehaviour
 					PlayerPrefs.SetInt ("TotalCoinOnGameOver", 5000);
 			}
 			totalCoins.text = PlayerPrefs.GetInt ("TotalCoinOnGameOver").ToString ();
-			HighScoreBordLabel.GetComponent <TextMesh> ().text = PlayerPrefs.GetInt ("ChaseHighestScore").ToString ();
+			HighScoreBordLabel.GetComponent <TextMesh> ().text = PlayerPrefs.GetInt ("HighScore").ToString ();
 		
 			// Started by name so it can be stopped with StopCoroutine by name.
 			StartCoroutine ("WaitAndPrint");

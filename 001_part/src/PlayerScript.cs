@@ -183,6 +183,53 @@ public class PlayerScript : MonoBehaviour {
 		}
     }
 
+	//Function to run, control and end the player's run every frame
+	void Update()
+	{
+		if(gameManagerState.gameStateObj == GameState.GameStateEnum.GameStart && gameOver == false)
+		{
+			if(triggerSpeed)
+			{
+				moveDirection.x = playerRunSpeed;
+				triggerSpeed = false;
+			}
+			if(player.isGrounded)
+			{
+				dubleJumpEnable = 0;
+			}
+			if(allowControls)
+			{
+				if(player.isGrounded || allowDubleJump)
+				{
+					JumpTouch();
+				}
+				RoolTouch();
+				UpTouch();
+				if(player.isGrounded && activateTornado == false)
+				{
+					myAnim.CrossFade(rolling ? "Roll" : (ropeRunAnim ? "RopeRunAnim" : "kidRunNew"));
+				}
+			}
+			//The tornado sprite covers the hidden mesh until the ActivateTornado setter ends it
+			if(activateTornado && tornadoAnim.gameObject.renderer.enabled == false)
+			{
+				playerMesh.active = false;
+				tornadoAnim.gameObject.renderer.enabled = true;
+				tornadoAnim.PlayAnim(0);
+			}
+			moveDirection.y -= gravity * Time.deltaTime;
+			player.Move(moveDirection * Time.deltaTime);
+			//The third hit ends the run once the claw grabs; a fall below the die point ends it at once
+			if(life >= 3 || myTransform.position.y < diePoint.position.y)
+			{
+				gameOver = true;
+				gameManagerState.gameStateObj = GameState.GameStateEnum.GameOver;
+				audiomanagerScriptReff.GameOverSound();
+				clickManagerHud.GameOverHUD(gameManagerScore.DistanceCoverd, gameManagerScore.totalCoinCollect, life >= 3 ? "delay" : "withoutdelay");
+			}
+		}
+	}
+
 	//Function to initialize all the player animation 
 	void InitializeAnimations()
 	{
