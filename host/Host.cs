@@ -134,7 +134,7 @@ public static class Host
 				UISlider bar = g.GetComponent<UISlider>();
 				if (bar != null) sb.Append("\n  " + p + " (bar) " + bar.sliderValue.ToString("0.00", CultureInfo.InvariantCulture));
 			}
-			string buttons = string.Join(" ", screen.Where(g => g.GetComponent<ButtonParamScript>() != null || g.GetComponent<EquipRandomItem>() != null).Select(g => g.name));
+			string buttons = string.Join(" ", screen.Where(g => g.GetComponent<ButtonParamScript>() != null || g.GetComponent<EquipRandomItem>() != null || g.GetComponent<UIItemSlot>() != null).Select(g => g.name));
 			if (sb.Length > 0 || buttons.Length > 0)
 				Engine.Print("== " + screen.Key + sb + (buttons.Length > 0 ? "\n  buttons: " + buttons : ""));
 		}

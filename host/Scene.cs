@@ -131,6 +131,9 @@ public static class Scene
 
 	static void Clip(Animation a, string name, float length, params object[] events) { a.AddClip(Clip(name, length, events), name); }
 
+	// The clip an object plays on its own from the start, looping (the scenery scripts only set its speed).
+	static void Loop(Animation a, string name) { a.clip = a[name].clip; a.clip.wrapMode = WrapMode.Loop; a.playAutomatically = true; }
+
 	static GameObject Prefab(GameObject go) { return Engine.MakePrefab(go); }
 
 	// A particle effect whose "Particle" child hides it again when its clip ends (ParticleDestruct.Destroy).
@@ -138,7 +141,7 @@ public static class Scene
 	{
 		GameObject fx = Go(name, null, tag);
 		GameObject p = Child<ParticleDestruct>(fx, "Particle");
-		p.AddComponent<Animation>().AddClip(Clip("Burst", 0.3f, "Destroy", 0.25f), "Burst");
+		p.AddComponent<Animation>().AddClip(Clip("Burst", 0.3f, "Destroy", 0.3f), "Burst");
 		return fx;
 	}
 
@@ -212,7 +215,7 @@ public static class Scene
 		for (int i = 0; i < 2; i++)
 		{
 			rays[i] = Mesh(mainCam, "God_Rays0" + (i + 1));
-			Anim(rays[i], "1fstGodRayAnim", "2NdAnim");
+			Loop(Anim(rays[i], "1fstGodRayAnim", "2NdAnim"), i == 0 ? "1fstGodRayAnim" : "2NdAnim");
 			rays[i].AddComponent<GodRayScript>();
 			Child<RayRotationScript>(rays[i], "Ray");
 		}
@@ -220,7 +223,7 @@ public static class Scene
 
 		// Backgrounds: the summer/winter pair swapped as they leave the view, with their particles.
 		GameObject bgA = Go("BG", null, null, true, 0, 20, 200);
-		Anim(bgA, "Jungle_Layer_01_movement", "Jungle_Layer_02_movement");
+		Loop(Anim(bgA, "Jungle_Layer_01_movement", "Jungle_Layer_02_movement"), "Jungle_Layer_02_movement");
 		bgA.AddComponent<BG_anim_Script>();
 		Mesh(bgA, "bg").AddComponent<BgTextureChanger>();
 		Add<SerRenderQue>(Mesh(bgA, "bg2"), "SetRenderValue", 3000);
@@ -229,7 +232,7 @@ public static class Scene
 		Go("lightParticle", bgA);
 		Go("SnowParticle", bgA, active: false);
 		GameObject bgB = Go("BG_L1", null, null, true, 0, 10, 150);
-		Anim(bgB, "Jungle_Layer_01_movement", "Jungle_Layer_02_movement");
+		Loop(Anim(bgB, "Jungle_Layer_01_movement", "Jungle_Layer_02_movement"), "Jungle_Layer_01_movement");
 		bgB.AddComponent<BG_anim_Script>();
 		foreach (string n in new[] { "bg", "bg2", "bgWinter1", "bgWinter2" })
 		{
@@ -276,10 +279,11 @@ public static class Scene
 			Clip(a, "jump", 0.8f);
 			Clip(a, "jumpRol", 0.8f);
 			Clip(a, "KidNewHitRoll", 1f, "StopPlayer", 0.05f, "KIDGETUP", 0.9f);
-			Clip(a, "KidHitNewBaricade1", 1f, "StopPlayer", 0.05f, "KIDGETUP2", 0.9f);
+			// The barricade hit runs on (layer 1) under KidGetUp1, which the run clip replaces at once where controls stay on.
+			Clip(a, "KidHitNewBaricade1", 1f, "StopPlayer", 0.05f, "KIDGETUP2", 0.5f, "ResumeSpeed", 0.95f, "ReduceSpeed", 0.95f);
 			// Up again, the player blinks for two seconds (ReduceSpeed) before the next hit counts.
 			Clip(a, "KidGetUp", 0.8f, "ResumeSpeed", 0.75f, "ReduceSpeed", 0.75f);
-			Clip(a, "KidGetUp1", 0.8f, "ResumeSpeed", 0.75f, "ReduceSpeed", 0.75f);
+			Clip(a, "KidGetUp1", 0.8f);
 			Clip(a, "PlayerRopeHit", 0.6f);
 			Add<PlayerEventScript>(m, "alextransperenttexture", Tex(), "alexDefaultTexture", Tex(), "dublejumpTexture", Tex(), "alexDefaultTextureArray", Texs(10));
 			GameObject body = Mesh(m, "polySurface1", "PlayerMeshTag");
@@ -294,7 +298,7 @@ public static class Scene
 		MenuBackHandleScript mb = menu.AddComponent<MenuBackHandleScript>();
 		menu.AddComponent<RateThisAppScript>();
 		UILabel menuCoins = Label(menu, "TotalCoins");
-		UISprite[] heads = { Sprite(menu, "Head1"), Sprite(menu, "Head2"), Sprite(menu, "Head3") };
+		UISprite[] heads = { Sprite(menu, "Head1", "life-indicator_color"), Sprite(menu, "Head2", "life-indicator_color"), Sprite(menu, "Head3", "life-indicator_color") };
 		GameObject board = Go("HighScoreBoard", menu);
 		board.AddComponent<TextMesh>();
 		Button(menu, "Play", gm, "PlayButtonMainMenu");
@@ -308,6 +312,9 @@ public static class Scene
 		Button(menu, "Rate", gm, "RateThisApp");
 		Button(menu, "MoreApps", gm, "MoreappButton");
 		Button(menu, "Share", gm, "ShareButtonClick");
+		GameObject shareBar = Go("ShareBar", menu);
+		Button(shareBar, "ShareCommon", gm, "ShareBtnCommon");
+		Button(shareBar, "ShareWhatsapp", gm, "ShareBtnWhatsapp");
 		GameObject rateDialog = Go("RateDialog", menu, active: false);
 		Label(rateDialog, "Text", "Enjoying the game? Rate it!");
 		Button(rateDialog, "RateNow", menu, "ShowRateLink");
@@ -363,7 +370,6 @@ public static class Scene
 		}
 		GameObject storeGrid = Go("StoreGrid", store, active: false);
 		Add<InappnewEventListener>(storeGrid, "TotalUserCoins", storeCoins);
-		Add<InAppListenerScript>(storeGrid, "TotalUserCoins", storeCoins, "TotalSpecialPowerupForBuy", Label(storeGrid, "SpecialPowerCount"));
 		Button(storeGrid, "BuyBagOfCoins", store, "bagOfCoins_BuyButtonOnClick", "Bag of coins");
 		Button(storeGrid, "BuyStackOfCoins", store, "stackOfCoins_BuyButtonClick", "Stack of coins");
 		Button(storeGrid, "BuyPileOfCoins", store, "pileOfCoins_BuyButtonClick", "Pile of coins");
@@ -419,7 +425,7 @@ public static class Scene
 		GameObject lbGlobal = Go("GlobalBoard", lb, active: false);
 		List<GameObject> lbGlobalRows = Rows(lbGlobal, 5, false, true, true);
 		GameObject lbFbLogin = Go("FriendsLogin", lb, active: false);
-		GameObject lbLogInImage = Sprite(lbFbLogin, "LoginImage", "login").gameObject, lbReconnect = Sprite(lbFbLogin, "Reconnect", "try_again").gameObject;
+		GameObject lbLogInImage = Button(lbFbLogin, "LoginImage", gm, "FaceBookLogIN", null, null, "login"), lbReconnect = Sprite(lbFbLogin, "Reconnect", "try_again").gameObject;
 		GameObject lbGbLogin = Go("GlobalLogin", lb, active: false);
 		UILabel lbName = Label(lbGbLogin, "NameInput", "Player Name");
 		Button(lbGbLogin, "Submit", lb, "OnSubmitButton", "Submit");
@@ -556,7 +562,7 @@ public static class Scene
 		GameObject goGlobal = Go("GlobalBoard", over, active: false);
 		List<GameObject> goGlobalRows = Rows(goGlobal, 5, false, true, true);
 		GameObject goFbLogin = Go("FriendsLogin", over, active: false);
-		GameObject goLogInImage = Sprite(goFbLogin, "LoginImage", "login").gameObject, goTryAgainImage = Sprite(goFbLogin, "TryAgainImage", "try_again").gameObject;
+		GameObject goLogInImage = Button(goFbLogin, "LoginImage", gm, "FacebookLogInGameOver", null, null, "login"), goTryAgainImage = Sprite(goFbLogin, "TryAgainImage", "try_again").gameObject;
 		GameObject goGbLogin = Go("GlobalLogin", over, active: false);
 		UILabel goName = Label(goGbLogin, "NameInput", "Player Name");
 		Button(goGbLogin, "Submit", over, "OnSubmitButton", "Submit");
@@ -616,7 +622,7 @@ public static class Scene
 			"GiftDailyCoinHUD", gift, "Head1", heads[0], "Head2", heads[1], "Head3", heads[2], "totalCoins", menuCoins, "clickManagerHUD", cm,
 			"startAppGO", startApp);
 		Set(dco, "clickManagerHUD", cm);
-		Set(cm, "ShareButtonDown", Go("ShareBar", menu), "grid", Go("Grid", menu), "bgGrid", Go("BgGrid", menu), "showMission", missions,
+		Set(cm, "ShareButtonDown", shareBar, "grid", Go("Grid", menu), "bgGrid", Go("BgGrid", menu), "showMission", missions,
 			"_mainMenuHUD", menu, "_settingMenuHUD", settings, "_scrollViewHUD", store, "_leaderBoardHUD", lb, "GiftDailyCoinHUD", gift,
 			"DailyMissionTokenHUD", dailyToken, "AfterAddCoinHUD", afterCoin, "_loginHUD", loginHUD, "_leaderBoardFBHUD", friendsPreview,
 			"loadingSprite", goLoading, "loadingSpritegbGO", goLoadGlobal, "DailyTokenLabel", dailyTokenLabel, "_facebookLeaderBoardHUD", goFriends,
@@ -640,7 +646,7 @@ public static class Scene
 			Mesh(p, "Mesh");
 			if (i == 6) p.AddComponent<JamboCoinRotationWScript>();
 		}
-		GameObject[] patterns = new GameObject[8];
+		GameObject[] patterns = new GameObject[12];
 		for (int i = 0; i < patterns.Length; i++)
 		{
 			GameObject p = patterns[i] = Go("CoinPattern" + (i + 1), null, null, false);
@@ -669,6 +675,7 @@ public static class Scene
 		GameObject claw = Go("Claw_anim_v3", witch);
 		Animation clawAnim = Anim(claw, "CalwChaseSec", "CalwChaseFirst");
 		Clip(clawAnim, "CalwGrab", 1.5f, "PlayPlayerDeathAnim", 1f);
+		claw.AddComponent<ClawEventRelay>();
 		GameObject[] hands = { Mesh(witch, "HandAlex"), Mesh(witch, "HandOozie"), Mesh(witch, "HandBoogy") };
 		foreach (GameObject h in hands) h.SetActive(false);
 		Add<WitchScript>(witch, "playerWitchHandClone", hands);
@@ -965,4 +972,10 @@ public static class Scene
 		GameObject storageSlot = Go("StorageSlot", inv);
 		Add<UIStorageSlot>(storageSlot, "storage", items, "slot", 0, "icon", Sprite(storageSlot, "Icon"), "label", Label(storageSlot, "Label"));
 	}
+}
+
+// The claw model's clip event goes to the scripts on the model; this hands it to the WitchScript above it.
+class ClawEventRelay : MonoBehaviour
+{
+	void PlayPlayerDeathAnim() { transform.parent.SendMessage("PlayPlayerDeathAnim"); }
 }
