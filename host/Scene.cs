@@ -332,14 +332,15 @@ public static class Scene
 		Button(afterCoin, "Ok", gm, "AfterAddCoinDialogBox");
 
 		// settings
+		// SettingHUD sits on the always active UI Root, so its Start applies the saved sound and vibration at load.
 		GameObject settings = Screen(ui, "Settings");
-		SettingHUD sh = settings.AddComponent<SettingHUD>();
-		GameObject sound = Button(settings, "Sound", settings, "SoundButton", "Sound On", "Sound_Label", "sound_on");
-		GameObject reminder = Button(settings, "Reminder", settings, "ReminderBtn", "Reminder On", "Reminder_Label", "reminder_on");
-		GameObject notification = Button(settings, "Notification", settings, "NotificationBtn", "Notification On", "Notification_Label", "notification_on");
-		GameObject vibrate = Button(settings, "Vibrate", settings, "VibrateButton", "Vibration Off", "Vibrate_Label", "vibration_Off");
+		SettingHUD sh = ui.AddComponent<SettingHUD>();
+		GameObject sound = Button(settings, "Sound", ui, "SoundButton", "Sound On", "Sound_Label", "sound_on");
+		GameObject reminder = Button(settings, "Reminder", ui, "ReminderBtn", "Reminder On", "Reminder_Label", "reminder_on");
+		GameObject notification = Button(settings, "Notification", ui, "NotificationBtn", "Notification On", "Notification_Label", "notification_on");
+		GameObject vibrate = Button(settings, "Vibrate", ui, "VibrateButton", "Vibration Off", "Vibrate_Label", "vibration_Off");
 		GameObject privacy = Button(settings, "Privacy", null, null, "Privacy");
-		GameObject cancel = Button(settings, "Close", settings, "CancelBtn");
+		GameObject cancel = Button(settings, "Close", ui, "CancelBtn");
 		Set(sh, "menuHUD", menu, "settingHUD", settings, "soundBtn", sound, "reminderBtn", reminder, "notificationBtn", notification,
 			"privacyBtn", privacy, "cancelBtn", cancel, "vibrateBtn", vibrate, "playerscript_ref", ps);
 
@@ -435,6 +436,7 @@ public static class Scene
 		GameObject lbLoadFriends = Sprite(lb, "LoadingFriends", "loading").gameObject, lbLoadGlobal = Sprite(lb, "LoadingGlobal", "loading").gameObject;
 		lbLoadFriends.SetActive(false);
 		lbLoadGlobal.SetActive(false);
+		lbReconnect.SetActive(false);
 		Add<LeaderBoardHUDScript>(lb, "loadingSprite", lbLoadFriends, "leadeBoardHUD", lb);
 
 		// missions screen
@@ -574,6 +576,7 @@ public static class Scene
 		goLoadFriends.SetActive(false);
 		goLoadGlobal.SetActive(false);
 		goLoading.SetActive(false);
+		goTryAgainImage.SetActive(false);
 		Set(go, "globalHighScoreDataScript", globalHigh.AddComponent<GlobalHighScoreDataScript>(), "gameOverFBDataScript", goFb,
 			"tryAgainImage", goTryAgainImage, "logInImage", goLogInImage, "fbLeaderBrd_btn", goFriendsBtn, "gbLeaderBrd_btn", goGlobalBtn,
 			"fbLeaderBrd_HUD", goFriends, "gbLeaderBrd_HUD", goGlobal, "fbLogIn_HUD", goFbLogin, "gbLogIn_HUD", goGbLogin,

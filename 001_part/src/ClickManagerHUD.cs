@@ -651,7 +651,16 @@ public class ClickManagerHUD : MonoBehaviour
 		if (FB.IsLoggedIn) {
 			PlayerPrefs.SetInt ("IsLoggedIn", 1);
 			PlayerPrefs.SetString ("PlayerFBId", FB.UserId);
+			// The saved best is posted so that the player's own row is in the friends' list.
+			fbintiialzescript.PostScoreLoggedInToFacebook (PlayerPrefs.GetInt ("HighScore"));
 			fbintiialzescript.CheckInternetConnectionNew ();
+			_loginHUD.SetActive (false);
+			_leaderBoardFBHUD.SetActive (true);
+			// The screen that asked for the login opens its friends board.
+			if (_gameOverHUD.active)
+				_gameOverHUD.SendMessage ("FBLeaderBoardButton");
+			if (_centerHUD.active)
+				_centerHUD.SendMessage ("FBLeaderBoardButton");
 		}
 	}
 	public void MangeDailyMissionToken ()

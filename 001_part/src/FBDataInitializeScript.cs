@@ -21,6 +21,12 @@ public class FBDataInitializeScript : MonoBehaviour {
 	public bool isFBDataCollected;
 	public bool isNetAvailable;
 
+	// A signed-in player's scores are collected as the level starts.
+	void Start ()
+	{
+		FB.Init(CheckInternetConnectionNew);
+	}
+
 	public void CheckInternetConnectionNew ()
 	{
 		isNetAvailable = Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork || Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork;

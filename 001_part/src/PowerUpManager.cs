@@ -1502,6 +1502,7 @@ public class PowerUpManager : MonoBehaviour
 			PlayerPrefs.SetString("SecondSubmission",null);
 			PlayerPrefs.SetString("ThirdSubmission",null);
 			PlayerPrefs.SetInt("SubMissionCount",0);
+			FirstSubmission.spriteName = SecondSubmission.spriteName = ThirdSubmission.spriteName = "button_blank";
 			 ProvideReward();
 		}
 	}

@@ -2,6 +2,7 @@
 // one user. FB.API keeps scores posted to "me/scores" and answers reads of scores with them.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Facebook
@@ -23,6 +24,7 @@ public static class FB
 	public const string AppId = "local-app";
 	const string LocalId = "local-user", LocalName = "Local Player";
 	static Dictionary<string, int> sScores = new Dictionary<string, int>();
+	static Dictionary<string, string> sNames = new Dictionary<string, string>();
 	static int sPosts;
 
 	public static bool IsInitialized { get; private set; }
@@ -43,7 +45,7 @@ public static class FB
 		if (callback != null) callback(new FBResult("{\"id\":\"" + LocalId + "\"}"));
 	}
 
-	// "me/scores" POST (form "score") keeps the score; GET of "me/scores" or "APPID/scores" lists scores,
+	// "me/scores" POST (form "score") keeps the score; GET of "me/scores" or "APPID/scores" lists scores best first,
 	// GET "me" names the user, "me/feed" POST posts.
 	public static void API (string query, Facebook.HttpMethod method, FacebookDelegate callback = null, Dictionary<string, string> formData = null)
 	{
@@ -63,8 +65,8 @@ public static class FB
 		else if (method == Facebook.HttpMethod.GET && (path == "me/scores" || path == AppId + "/scores"))
 		{
 			List<string> rows = new List<string>();
-			foreach (KeyValuePair<string, int> s in sScores)
-				rows.Add("{\"user\":{\"id\":\"" + s.Key + "\",\"name\":\"" + LocalName + "\"},\"score\":" + s.Value + "}");
+			foreach (KeyValuePair<string, int> s in sScores.OrderByDescending(e => e.Value))
+				rows.Add("{\"user\":{\"id\":\"" + s.Key + "\",\"name\":\"" + (sNames.ContainsKey(s.Key) ? sNames[s.Key] : LocalName) + "\"},\"score\":" + s.Value + "}");
 			text = "{\"data\":[" + string.Join(",", rows) + "]}";
 		}
 		else if (method == Facebook.HttpMethod.GET && path == "me") text = "{\"id\":\"" + UserId + "\",\"name\":\"" + LocalName + "\"}";
@@ -81,5 +83,8 @@ public static class FB
 	}
 
 	// For tests only: signs out and forgets the kept scores.
-	public static void Reset () { IsLoggedIn = false; UserId = ""; sScores.Clear(); sPosts = 0; }
+	public static void Reset () { IsLoggedIn = false; UserId = ""; sScores.Clear(); sNames.Clear(); sPosts = 0; }
+
+	// For tests only: a friend's posted score.
+	public static void AddFriendScore (string id, string name, int score) { sNames[id] = name; sScores[id] = score; }
 }
