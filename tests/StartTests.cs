@@ -158,6 +158,13 @@ public class StartTests
 		Assert.Contains("shown [UI Root/MainMenu]", C("tap DailyChallenge", "key escape"));
 		foreach (string screen in new[] { "Shop", "Characters", "Leaderboard" })
 			Assert.Contains("level test loaded", C("tap " + screen, "key escape"));
+		// From game over the store's back key returns to game over, whose own back key goes home.
+		PlayerPrefs.SetInt("TutorailScene", 1);
+		C("tap Play", "wait 1");
+		G("Obstacle_stoneEnd").SetActiveRecursively(true);
+		C("wait 0.05", "hit Obstacle_stoneEnd", "wait 4", "hit Obstacle_stoneEnd", "wait 4", "hit Obstacle_stoneEnd", "wait 3");
+		Assert.Contains("hidden [UI Root/Store]\nshown [UI Root/GameOver]", C("tap Shop", "key escape"));
+		Assert.Contains("shown [UI Root/MainMenu]", C("key escape"));
 		Assert.False(Engine.QuitRequested);
 	}
 
