@@ -80,7 +80,7 @@ public class PlayerTests
 		Assert.Equal(39, G("Witch").transform.localPosition.x, 1);
 		Assert.False(P.AllowControls);
 		float x = Pos("PlayerGB").x;
-		C("wait 4");
+		Assert.Contains("hidden [BarricadeSmallHitFX(Clone)]", C("wait 4"));
 		Assert.True(P.AllowControls && !P.hitwithObstacle && Pos("PlayerGB").x - x > 80);
 		Place("Hoppu");
 		C("hit HoppuTop");

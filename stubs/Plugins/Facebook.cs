@@ -31,9 +31,17 @@ public static class FB
 	public static bool IsLoggedIn { get; private set; }
 	public static string UserId { get; private set; } = "";
 
+	// The session and the player's kept score live in the device's storage (PlayerPrefs), as the SDK keeps its
+	// token, so Init restores them on the next start.
 	public static void Init (Action onInitComplete, Action<bool> onHideUnity = null)
 	{
 		IsInitialized = true;
+		if (PlayerPrefs.GetString("FB.session") == LocalId)
+		{
+			IsLoggedIn = true;
+			UserId = LocalId;
+			if (PlayerPrefs.GetString("FB.score") != "") sScores[LocalId] = int.Parse(PlayerPrefs.GetString("FB.score"));
+		}
 		if (onInitComplete != null) onInitComplete();
 	}
 
@@ -41,6 +49,7 @@ public static class FB
 	{
 		IsLoggedIn = true;
 		UserId = LocalId;
+		PlayerPrefs.SetString("FB.session", LocalId);
 		Engine.Print("facebook: logged in as " + LocalId);
 		if (callback != null) callback(new FBResult("{\"id\":\"" + LocalId + "\"}"));
 	}
@@ -54,6 +63,7 @@ public static class FB
 		else if (method == Facebook.HttpMethod.POST && path == "me/scores")
 		{
 			sScores[UserId] = int.Parse(formData["score"]);
+			PlayerPrefs.SetString("FB.score", formData["score"]);
 			Engine.Print("facebook: score " + sScores[UserId] + " posted");
 			text = "true";
 		}
