@@ -131,4 +131,18 @@ public class LeaderboardTests
 		Assert.Equal(new[] { "Bob 900", "Local Player 300" }, Enumerable.Range(1, 2).Select(i => Text("Leaderboard/FriendsBoard/Row" + i + "/Name") + " " + Text("Leaderboard/FriendsBoard/Row" + i + "/Score")));
 		Assert.False(Shown("Leaderboard/FriendsBoard/Row3"));
 	}
+
+	// A weaker run leaves a saved best above the friends list's entry in place: the entry takes the best.
+	[Fact]
+	public void FriendsBoardKeepsTheSavedBestAfterAWeakerRun()
+	{
+		FB.Reset();
+		Host.Start(1);
+		Run("tap Leaderboard", "tap LoginImage", "tap Home");
+		PlayerPrefs.SetInt("HighScore", 100000);
+		GameOver();
+		Run("tap Friends", "wait 1");
+		Assert.Equal(100000, PlayerPrefs.GetInt("HighScore"));
+		Assert.Equal("Local Player 100000", Text("GameOver/FriendsBoard/Row1/Name") + " " + Text("GameOver/FriendsBoard/Row1/Score"));
+	}
 }
