@@ -61,6 +61,19 @@ public class StoreTests
 		Assert.Equal(0.71f, Host.Find("GamePlay/PowerBar", true).GetComponent<UISlider>().sliderValue, 2);
 	}
 
+	// A short balance opens the coin panel, and the upgrade that the store still asks for is refused.
+	[Fact]
+	public void UpgradeWithAShortBalanceIsRefused()
+	{
+		Host.Start(1);
+		PlayerPrefs.SetInt("TotalCoinOnGameOver", 100);
+		Tap("Shop");
+		Assert.Contains("shown [UI Root/PurchaseCoins]", Tap("UpgradeMagnet"));
+		Assert.Equal(100, Coins);
+		Assert.Equal(0, PlayerPrefs.GetInt("MAGNET"));
+		Assert.Equal("500", Text("Magnet/Price"));
+	}
+
 	// J14: buy and select characters, check marks, short balance, the menu's heads and the next run's skin.
 	[Fact]
 	public void CharactersAreBoughtSelectedAndWorn()
