@@ -8,7 +8,11 @@ static class Program
 	static void Main(string[] args)
 	{
 		if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("WWW_HOST")))
+		{
 			Environment.SetEnvironmentVariable("WWW_HOST", "127.0.0.1:" + ScoreServer.Server.Start(0));
+			// Another phone's start reaches this score server with WWW_HOST set to it.
+			Console.WriteLine("score server: WWW_HOST=" + Environment.GetEnvironmentVariable("WWW_HOST"));
+		}
 		Console.WriteLine(Host.Start(args.Length > 0 ? int.Parse(args[0]) : Environment.TickCount, true, false));
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit")

@@ -584,6 +584,7 @@ public static class Scene
 			"scoreHandler", gm, "loadingSprite", goLoading, "yourname", goName);
 		Add<InAppStoreKitListener>(over, "TotalScore", overScore, "AfterGetCoinHUD", afterCoin, "loadingPanel", loadingPanel, "clickManagerHUD", cm);
 
+		Set(fbInit.GetComponent<FBDataInitializeScript>(), "globalHighScoreDataScript", globalHigh.GetComponent<GlobalHighScoreDataScript>());
 		Set(globalHigh.GetComponent<GlobalHighScoreDataScript>(),
 			"nameLabels", goGlobalRows.Select(r => r.transform.FindChild("Name")), "rankLabels", goGlobalRows.Select(r => r.transform.FindChild("Rank")),
 			"scoreLabels", goGlobalRows.Select(r => r.transform.FindChild("Score")),

@@ -24,58 +24,30 @@ public class LeaderboardTests
 
 	// A run ended as a player ends it: an obstacle comes into view and the player runs into it three times,
 	// getting up in between; the game-over screen follows the claw's grab.
-	static void GameOver()
+	static void GameOver(int seconds = 6)
 	{
 		PlayerPrefs.SetInt("TutorailScene", 1);
-		Run("tap Play", "wait 6", "see LargeMeargeWithSpaceGo/PosThree");
+		Run("tap Play", "wait " + seconds, "see LargeMeargeWithSpaceGo/PosThree");
 		string obstacle = PathOf(Engine.SceneObjects.First(g => g.activeInHierarchy && g.GetComponent<Collider>() != null && HitTags.Contains(g.tag)));
 		Run("hit " + obstacle, "wait 5", "hit " + obstacle, "wait 5", "hit " + obstacle, "wait 3");
 		Assert.True(Shown("UI Root/GameOver"));
 	}
 
-	// Another player's score, posted to the score server as the game posts one.
-	static void Post(int port, string uid, string name, int score)
+	// Another phone's score, posted to the score server as the game ("postScore.php") or the Facebook stand-in
+	// ("scores") posts one.
+	static void Post(int port, string page, string uid, string name, int score)
 	{
 		var form = new FormUrlEncodedContent(new Dictionary<string, string> { { "uid", uid }, { "name", name }, { "score", score.ToString() } });
-		new HttpClient().PostAsync("http://127.0.0.1:" + port + "/HighScore/postScore.php", form).Result.EnsureSuccessStatusCode();
+		new HttpClient().PostAsync("http://127.0.0.1:" + port + "/HighScore/" + page, form).Result.EnsureSuccessStatusCode();
 	}
 
-	[Fact]
-	public void GlobalBoardTakesANamePostsTheBestAndShowsTheTopFive()
+	// Runs a test with the score server stand-in started and WWW_HOST pointed at it, as the start does.
+	static void Served(Action<int> test)
 	{
 		string net = Environment.GetEnvironmentVariable("INTERNET");
 		int port = ScoreServer.Server.Start(0);
 		Environment.SetEnvironmentVariable("WWW_HOST", "127.0.0.1:" + port);
-		try
-		{
-			Host.Start(1);
-			foreach (var (uid, name, score) in new[] { ("a", "Ann", 5000), ("b", "Ben", 3000), ("c", "Cid", 100), ("d", "Dot", 50), ("e", "Eve", 10) })
-				Post(port, uid, name, score);
-			Environment.SetEnvironmentVariable("INTERNET", "none");
-			GameOver();
-			int best = PlayerPrefs.GetInt("HighScore");
-			Run("tap Global");
-			Assert.True(Shown("GameOver/ConnectionFailure/Text"));
-			Environment.SetEnvironmentVariable("INTERNET", net);
-			Run("tap TryAgain", "tap Submit", "type NameInput", "tap Submit", "wait 3");
-			Assert.Equal(0, PlayerPrefs.GetInt("name"));
-			Assert.True(Shown("GameOver/GlobalLogin/NameInput"));
-			Run("type NameInput Surferdude99", "tap Submit", "wait 6");
-			string[] names = Enumerable.Range(1, 5).Select(i => Text("GameOver/GlobalBoard/Row" + i + "/Name")).ToArray();
-			Assert.Equal(new[] { "Ann", "Ben", "[caff5b]Surferdude..[-]", "Cid", "Dot" }, names);
-			Assert.Equal("[caff5b]" + best + "[-]", Text("GameOver/GlobalBoard/Row3/Score"));
-			Assert.True(Shown("GameOver/GlobalBoard/Row3/Highlight"));
-			Assert.False(Shown("GameOver/GlobalBoard/Row1/Highlight"));
-
-			// The saved name opens the leaderboard screen's global board at once.
-			Run("tap Home", "tap Leaderboard", "wait 2");
-			Assert.Equal("[caff5b]Surferdude99[-]", Text("Leaderboard/GlobalBoard/Row3/Name"));
-			Assert.True(Shown("Leaderboard/GlobalBoard/Row3/Highlight"));
-			Environment.SetEnvironmentVariable("INTERNET", "none");
-			Run("tap Global");
-			Assert.True(Shown("Leaderboard/ConnectionFailure/Text"));
-			Assert.False(Shown("Leaderboard/GlobalBoard"));
-		}
+		try { FB.Reset(); test(port); }
 		finally
 		{
 			Environment.SetEnvironmentVariable("INTERNET", net);
@@ -84,22 +56,61 @@ public class LeaderboardTests
 		}
 	}
 
+	// This phone's user on the friends board, as the Facebook stand-in names it.
+	static string Me => "Player " + SystemInfo.deviceUniqueIdentifier.Substring(0, 6);
+
+	static string[] Rows(string board, int count) { return Enumerable.Range(1, count).Select(i => Text(board + "/Row" + i + "/Name") + " " + Text(board + "/Row" + i + "/Score")).ToArray(); }
+
+	// Five better players: the named player's own row comes fifth with its rank, and a better run posts the new best.
 	[Fact]
-	public void FriendsBoardAfterLoginAndTheCompetitionLabelInTheNextRun()
+	public void GlobalBoardTakesANamePostsTheBestAndShowsTheTopFive() => Served(port =>
 	{
-		FB.Reset();
+		Host.Start(1);
+		foreach (var (uid, name, score) in new[] { ("a", "Ann", 50000), ("b", "Ben", 30000), ("c", "Cid", 20000), ("d", "Dot", 10000), ("e", "Eve", 8000) })
+			Post(port, "postScore.php", uid, name, score);
+		Environment.SetEnvironmentVariable("INTERNET", "none");
+		GameOver();
+		int best = PlayerPrefs.GetInt("HighScore");
+		Run("tap Global");
+		Assert.True(Shown("GameOver/ConnectionFailure/Text"));
+		Environment.SetEnvironmentVariable("INTERNET", null);
+		Run("tap TryAgain", "tap Submit", "type NameInput", "tap Submit", "wait 3");
+		Assert.Equal(0, PlayerPrefs.GetInt("name"));
+		Assert.True(Shown("GameOver/GlobalLogin/NameInput"));
+		Run("type NameInput Surferdude99", "tap Submit", "wait 6");
+		Assert.Equal(new[] { "Ann 50000", "Ben 30000", "Cid 20000", "Dot 10000", "[caff5b]Surferdude..[-] [caff5b]" + best + "[-]" }, Rows("GameOver/GlobalBoard", 5));
+		Assert.Equal("[caff5b]6[-]", Text("GameOver/GlobalBoard/Row5/Rank"));
+		Assert.True(Shown("GameOver/GlobalBoard/Row5/Highlight"));
+		Assert.False(Shown("GameOver/GlobalBoard/Row2/Highlight"));
+
+		// A better run reaches the score server, and the leaderboard screen opens its global board at once.
+		Run("tap PlayAgain");
+		GameOver(12);
+		Assert.True(PlayerPrefs.GetInt("HighScore") > best);
+		Run("tap Home", "tap Leaderboard", "wait 3");
+		Assert.Equal("[caff5b]" + PlayerPrefs.GetInt("HighScore") + "[-]", Text("Leaderboard/GlobalBoard/Row5/Score"));
+		Assert.True(Shown("Leaderboard/GlobalBoard/Row5/Highlight"));
+		Environment.SetEnvironmentVariable("INTERNET", "none");
+		Run("tap Global");
+		Assert.True(Shown("Leaderboard/ConnectionFailure/Text"));
+		Assert.False(Shown("Leaderboard/GlobalBoard"));
+	});
+
+	// Another phone's better score is on the friends board after the login, and the next run counts down to it.
+	[Fact]
+	public void FriendsBoardAfterLoginAndTheCompetitionLabelInTheNextRun() => Served(port =>
+	{
 		Host.Start(1);
 		GameOver();
 		int best = PlayerPrefs.GetInt("HighScore");
-		FB.AddFriendScore("bob", "Bob", best + 100);
-		FB.AddFriendScore("cid", "Cid", 5);
+		Post(port, "scores", "bob", "Bob", best + 100);
+		Post(port, "scores", "cid", "Cid", 5);
 		Run("tap Friends");
 		Assert.True(Shown("GameOver/FriendsLogin/LoginImage"));
 		Run("tap LoginImage", "wait 1");
 		Assert.Equal(1, PlayerPrefs.GetInt("IsLoggedIn"));
 		Assert.False(Shown("GameOver/FriendsLogin"));
-		string[] rows = Enumerable.Range(1, 3).Select(i => Text("GameOver/FriendsBoard/Row" + i + "/Name") + " " + Text("GameOver/FriendsBoard/Row" + i + "/Score")).ToArray();
-		Assert.Equal(new[] { "Bob " + (best + 100), "Local Player " + best, "Cid 5" }, rows);
+		Assert.Equal(new[] { "Bob " + (best + 100), Me + " " + best, "Cid 5" }, Rows("GameOver/FriendsBoard", 3));
 		Assert.False(Shown("GameOver/FriendsBoard/Row4"));
 
 		// The next run counts down to Bob's score, and passing him posts to the feed.
@@ -109,18 +120,17 @@ public class LeaderboardTests
 		string passed = Run("wait " + ((best + 200) / 30));
 		Assert.Contains("beat my friend Bob", passed);
 		Assert.InRange(int.Parse(Text("GamePlay/Competition/FriendScore")) - (int)score.DistanceCoverd, -1, 1);
-	}
+	});
 
 	// The leaderboard screen offers the login (or, offline, the reconnect image) and opens the friends board after it.
 	[Fact]
-	public void LoginOnTheLeaderboardScreen()
+	public void LoginOnTheLeaderboardScreen() => Served(port =>
 	{
-		string net = Environment.GetEnvironmentVariable("INTERNET");
-		FB.Reset();
-		FB.AddFriendScore("bob", "Bob", 900);
+		Post(port, "scores", "bob", "Bob", 900);
 		Environment.SetEnvironmentVariable("INTERNET", "none");
-		try { Host.Start(1); Run("tap Leaderboard"); }
-		finally { Environment.SetEnvironmentVariable("INTERNET", net); }
+		Host.Start(1);
+		Run("tap Leaderboard");
+		Environment.SetEnvironmentVariable("INTERNET", null);
 		PlayerPrefs.SetInt("HighScore", 300);
 		Assert.True(Shown("Leaderboard/FriendsLogin/Reconnect"));
 		Assert.False(Shown("Leaderboard/FriendsLogin/LoginImage"));
@@ -128,21 +138,20 @@ public class LeaderboardTests
 		Assert.False(Shown("Leaderboard/FriendsLogin/Reconnect"));
 		Run("tap LoginImage");
 		Assert.False(Shown("Leaderboard/FriendsLogin"));
-		Assert.Equal(new[] { "Bob 900", "Local Player 300" }, Enumerable.Range(1, 2).Select(i => Text("Leaderboard/FriendsBoard/Row" + i + "/Name") + " " + Text("Leaderboard/FriendsBoard/Row" + i + "/Score")));
+		Assert.Equal(new[] { "Bob 900", Me + " 300" }, Rows("Leaderboard/FriendsBoard", 2));
 		Assert.False(Shown("Leaderboard/FriendsBoard/Row3"));
-	}
+	});
 
 	// A weaker run leaves a saved best above the friends list's entry in place: the entry takes the best.
 	[Fact]
-	public void FriendsBoardKeepsTheSavedBestAfterAWeakerRun()
+	public void FriendsBoardKeepsTheSavedBestAfterAWeakerRun() => Served(port =>
 	{
-		FB.Reset();
 		Host.Start(1);
 		Run("tap Leaderboard", "tap LoginImage", "tap Home");
 		PlayerPrefs.SetInt("HighScore", 100000);
 		GameOver();
 		Run("tap Friends", "wait 1");
 		Assert.Equal(100000, PlayerPrefs.GetInt("HighScore"));
-		Assert.Equal("Local Player 100000", Text("GameOver/FriendsBoard/Row1/Name") + " " + Text("GameOver/FriendsBoard/Row1/Score"));
-	}
+		Assert.Equal(Me + " 100000", Text("GameOver/FriendsBoard/Row1/Name") + " " + Text("GameOver/FriendsBoard/Row1/Score"));
+	});
 }

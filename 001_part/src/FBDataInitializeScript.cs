@@ -20,6 +20,7 @@ public class FBDataInitializeScript : MonoBehaviour {
 	public List<UserData> userDataList = new List<UserData>();
 	public bool isFBDataCollected;
 	public bool isNetAvailable;
+	public GlobalHighScoreDataScript globalHighScoreDataScript;
 
 	// A signed-in player's scores are collected as the level starts.
 	void Start ()
@@ -50,8 +51,13 @@ public class FBDataInitializeScript : MonoBehaviour {
 		isFBDataCollected = true;
 	}
 
+	// A named player's score goes to the score server, a signed-in player's to Facebook.
 	public void PostScoreLoggedInToFacebook (int score)
 	{
+		if(PlayerPrefs.GetInt("name") == 1)
+			globalHighScoreDataScript.PostGlobalScore(score);
+		if(!FB.IsLoggedIn)
+			return;
 		Dictionary<string, string> form = new Dictionary<string, string>();
 		form.Add("score", score.ToString());
 		FB.API("me/scores", HttpMethod.POST, null, form);

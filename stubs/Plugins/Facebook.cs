@@ -1,8 +1,8 @@
-// Stand-in for the Facebook SDK (FB, FBResult, Facebook.HttpMethod): a local sign-in service with
-// one user. FB.API keeps scores posted to "me/scores" and answers reads of scores with them.
+// Stand-in for the Facebook SDK (FB, FBResult, Facebook.HttpMethod): a local sign-in service. Each phone signs in
+// as its own user (id from the device id). Scores posted to "me/scores" are kept by the score-server stand-in,
+// reached through WWW_HOST as the game's own URLs are, so every phone on this machine reads the others' as friends'.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 
 namespace Facebook
@@ -22,36 +22,41 @@ public class FBResult
 public static class FB
 {
 	public const string AppId = "local-app";
-	const string LocalId = "local-user", LocalName = "Local Player";
-	static Dictionary<string, int> sScores = new Dictionary<string, int>();
-	static Dictionary<string, string> sNames = new Dictionary<string, string>();
+	const string ScoresUrl = "http://facebook.local/facebook/scores";
 	static int sPosts;
 
 	public static bool IsInitialized { get; private set; }
 	public static bool IsLoggedIn { get; private set; }
 	public static string UserId { get; private set; } = "";
 
-	// The session and the player's kept score live in the device's storage (PlayerPrefs), as the SDK keeps its
-	// token, so Init restores them on the next start.
+	// The session lives in the device's storage (PlayerPrefs), as the SDK keeps its token, so Init restores it.
 	public static void Init (Action onInitComplete, Action<bool> onHideUnity = null)
 	{
 		IsInitialized = true;
-		if (PlayerPrefs.GetString("FB.session") == LocalId)
-		{
-			IsLoggedIn = true;
-			UserId = LocalId;
-			if (PlayerPrefs.GetString("FB.score") != "") sScores[LocalId] = int.Parse(PlayerPrefs.GetString("FB.score"));
-		}
+		UserId = PlayerPrefs.GetString("FB.session");
+		IsLoggedIn = UserId != "";
 		if (onInitComplete != null) onInitComplete();
 	}
 
 	public static void Login (string scope, FacebookDelegate callback = null)
 	{
 		IsLoggedIn = true;
-		UserId = LocalId;
-		PlayerPrefs.SetString("FB.session", LocalId);
-		Engine.Print("facebook: logged in as " + LocalId);
-		if (callback != null) callback(new FBResult("{\"id\":\"" + LocalId + "\"}"));
+		UserId = SystemInfo.deviceUniqueIdentifier;
+		PlayerPrefs.SetString("FB.session", UserId);
+		Engine.Print("facebook: logged in as " + UserName());
+		if (callback != null) callback(new FBResult("{\"id\":\"" + UserId + "\"}"));
+	}
+
+	static string UserName () { return "Player " + UserId.Substring(0, 6); }
+
+	// Asks the score server: a form posts this user's score; the answer lists every posted score, best first,
+	// one "id$name$score" a line.
+	static string Scores (WWWForm form, out string error)
+	{
+		WWW www = new WWW(ScoresUrl, form);
+		while (!www.isDone) System.Threading.Thread.Sleep(1);
+		error = www.error;
+		return www.text;
 	}
 
 	// "me/scores" POST (form "score") keeps the score; GET of "me/scores" or "APPID/scores" lists scores best first,
@@ -62,10 +67,13 @@ public static class FB
 		if (!IsLoggedIn) error = "not logged in";
 		else if (method == Facebook.HttpMethod.POST && path == "me/scores")
 		{
-			sScores[UserId] = int.Parse(formData["score"]);
-			PlayerPrefs.SetString("FB.score", formData["score"]);
-			Engine.Print("facebook: score " + sScores[UserId] + " posted");
-			text = "true";
+			WWWForm form = new WWWForm();
+			form.AddField("uid", UserId);
+			form.AddField("name", UserName());
+			form.AddField("score", formData["score"]);
+			Scores(form, out error);
+			Engine.Print("facebook: score " + formData["score"] + (error == null ? " posted" : " not posted: " + error));
+			text = error == null ? "true" : null;
 		}
 		else if (method == Facebook.HttpMethod.POST && path == "me/feed")
 		{
@@ -75,11 +83,14 @@ public static class FB
 		else if (method == Facebook.HttpMethod.GET && (path == "me/scores" || path == AppId + "/scores"))
 		{
 			List<string> rows = new List<string>();
-			foreach (KeyValuePair<string, int> s in sScores.OrderByDescending(e => e.Value))
-				rows.Add("{\"user\":{\"id\":\"" + s.Key + "\",\"name\":\"" + (sNames.ContainsKey(s.Key) ? sNames[s.Key] : LocalName) + "\"},\"score\":" + s.Value + "}");
-			text = "{\"data\":[" + string.Join(",", rows) + "]}";
+			foreach (string line in Scores(null, out error).Split('\n', StringSplitOptions.RemoveEmptyEntries))
+			{
+				string[] s = line.Split('$');
+				rows.Add("{\"user\":{\"id\":\"" + s[0] + "\",\"name\":\"" + s[1] + "\"},\"score\":" + s[2] + "}");
+			}
+			text = error == null ? "{\"data\":[" + string.Join(",", rows) + "]}" : null;
 		}
-		else if (method == Facebook.HttpMethod.GET && path == "me") text = "{\"id\":\"" + UserId + "\",\"name\":\"" + LocalName + "\"}";
+		else if (method == Facebook.HttpMethod.GET && path == "me") text = "{\"id\":\"" + UserId + "\",\"name\":\"" + UserName() + "\"}";
 		else error = "unsupported request " + method + " " + path;
 		if (callback != null) callback(new FBResult(text, error));
 	}
@@ -89,12 +100,9 @@ public static class FB
 		Dictionary<string, string[]> properties = null, FacebookDelegate callback = null)
 	{
 		Engine.Print("facebook: feed shared " + link);
-		if (callback != null) callback(new FBResult("{\"id\":\"" + LocalId + "_" + (++sPosts) + "\"}"));
+		if (callback != null) callback(new FBResult("{\"id\":\"" + UserId + "_" + (++sPosts) + "\"}"));
 	}
 
-	// For tests only: signs out and forgets the kept scores.
-	public static void Reset () { IsLoggedIn = false; UserId = ""; sScores.Clear(); sNames.Clear(); sPosts = 0; }
-
-	// For tests only: a friend's posted score.
-	public static void AddFriendScore (string id, string name, int score) { sNames[id] = name; sScores[id] = score; }
+	// For tests only: signs out.
+	public static void Reset () { IsLoggedIn = false; UserId = ""; sPosts = 0; }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the game's score server (a game's server is not rebuilt): HTTP on 127.0.0.1 only, scores kept in
-// memory, answering the three URLs that GlobalHighScoreDataScript calls in the forms that its parser reads.
+// memory, answering the three URLs that GlobalHighScoreDataScript calls in the forms that its parser reads. It also
+// keeps the scores that the Facebook stand-in posts for each phone's user, so that phones see each other as friends.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,7 +16,7 @@ namespace ScoreServer
 	{
 		class Entry { public string Name, Uid; public int Score; }
 
-		static readonly Dictionary<string, Entry> scores = new Dictionary<string, Entry>();
+		static readonly Dictionary<string, Entry> scores = new Dictionary<string, Entry>(), friends = new Dictionary<string, Entry>();
 		static HttpListener listener;
 
 		// Starts listening on 127.0.0.1 (port 0: any free port) and returns the port.
@@ -39,7 +40,7 @@ namespace ScoreServer
 		{
 			listener?.Close();
 			listener = null;
-			lock (scores) scores.Clear();
+			lock (scores) { scores.Clear(); friends.Clear(); }
 		}
 
 		static void OnRequest(IAsyncResult ar)
@@ -71,8 +72,18 @@ namespace ScoreServer
 					case "cronHighscores.php":
 						return "done";
 					case "getnewrecord.php":
-						var best = scores.Values.OrderByDescending(e => e.Score).Take(5).ToList();
-						return string.Join("\n", best.Select((e, i) => e.Name + "$" + e.Score + "$" + (i + 1) + "$" + e.Uid));
+						// The top five; a player outside it gets their own row, with their rank, as the fifth line.
+						var ranked = scores.Values.OrderByDescending(e => e.Score).ToList();
+						var best = ranked.Take(5).ToList();
+						int own = ranked.FindIndex(e => e.Uid == form["uid"]);
+						if (own >= 5) best[4] = ranked[own];
+						return string.Join("\n", best.Select(e => e.Name + "$" + e.Score + "$" + (ranked.IndexOf(e) + 1) + "$" + e.Uid));
+					case "scores":
+						// The Facebook stand-in's "me/scores": a form with a uid posts that user's score (it replaces the
+						// last one, as a posted score does); every answer lists the posted scores best first.
+						if (form["uid"] != null)
+							friends[form["uid"]] = new Entry { Uid = form["uid"], Name = form["name"] ?? "", Score = int.Parse(form["score"] ?? "0") };
+						return string.Join("\n", friends.Values.OrderByDescending(e => e.Score).Select(e => e.Uid + "$" + e.Name + "$" + e.Score));
 					default:
 						return "";
 				}

@@ -119,7 +119,10 @@ namespace UnityEngine
 		{
 			get
 			{
+				// A PlayerPrefs file is one phone's storage: its full path tells phones on this machine apart.
 				string id = File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : Environment.MachineName;
+				string prefs = Environment.GetEnvironmentVariable("PLAYERPREFS");
+				if (!string.IsNullOrEmpty(prefs)) id += "|" + Path.GetFullPath(prefs);
 				var hash = System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(id));
 				return Convert.ToHexString(hash).ToLowerInvariant();
 			}
