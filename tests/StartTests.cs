@@ -118,10 +118,14 @@ public class StartTests
 		C("tap Play", "wait 1");
 		Assert.Contains("shown [UI Root/Pause]", C("tap Pause"));
 		int s = Score;
-		C("wait 2");
+		// Paused, the player idles and a touch queues no jump for the resume.
+		C("touch right", "wait 2");
 		Assert.Equal(s, Score);
+		Assert.True(G("PlayerGB").GetComponent<PlayerScript>().myAnim.IsPlaying("IdleBreath"));
 		Assert.Contains("hidden [UI Root/Pause]", C("tap Resume"));
-		C("wait 1");
+		C("wait 0.2");
+		Assert.Equal(0, G("PlayerGB").transform.position.y);
+		C("wait 0.8");
 		Assert.True(Score > s + 25);
 		// The back key pauses; a second press within a second is ignored, a later one goes home.
 		Assert.Contains("shown [UI Root/Pause]", C("key escape"));

@@ -186,7 +186,7 @@ public class PlayerScript : MonoBehaviour {
 	//Function to run, control and end the player's run every frame
 	void Update()
 	{
-		if(gameManagerState.gameStateObj == GameState.GameStateEnum.GameStart && gameOver == false)
+		if(gameManagerState.gameStateObj == GameState.GameStateEnum.GameStart && gameOver == false && Time.timeScale!=0)
 		{
 			if(triggerSpeed)
 			{
