@@ -42,6 +42,7 @@ public static class Host
 			case "wait": return Capture(() => Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture)));
 			case "level": return Capture(() => { Engine.LoadLevel(arg); Engine.Step(); });
 			case "hit": return Capture(Hit);
+			case "near": return Capture(Near);
 			case "type":
 				return Capture(() =>
 				{
@@ -50,7 +51,7 @@ public static class Host
 					if (go == null || go.GetComponent<UILabel>() == null) Engine.Print("no label " + arg);
 					else go.GetComponent<UILabel>().text = s < 0 ? "" : arg.Substring(s + 1);
 				});
-			default: return "unknown command: " + cmd + " (tap, touch, hold, release, key, wait, hit, see, unsee, type, level, show, quit)";
+			default: return "unknown command: " + cmd + " (tap, touch, hold, release, key, wait, hit, near, see, unsee, type, level, show, quit)";
 		}
 
 		// The player touches an object: OnTriggerEnter on the object with the player's collider, and on the player
@@ -64,6 +65,17 @@ public static class Host
 			player.SendMessage("OnTriggerEnter", c, SendMessageOptions.DontRequireReceiver);
 			GameObject collector = GameObject.Find("CoinCollector");
 			if (collector != null) collector.SendMessage("OnTriggerEnter", c, SendMessageOptions.DontRequireReceiver);
+			Engine.Step();
+		}
+
+		// The coins under an object come into the player's coin detector reach: OnTriggerEnter with the detector's
+		// collider on the object and every object under it.
+		void Near()
+		{
+			GameObject target = Find(arg, true), detector = GameObject.Find("CoinDetector");
+			if (target == null || detector == null) { Engine.Print("nothing near: " + arg); return; }
+			foreach (Transform t in target.GetComponentsInChildren<Transform>())
+				t.gameObject.SendMessage("OnTriggerEnter", detector.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
 			Engine.Step();
 		}
 	}

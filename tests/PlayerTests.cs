@@ -140,6 +140,12 @@ public class PlayerTests
 		Assert.True(P.AllowDubleJump);
 		C("wait 7.5");
 		Assert.False(P.AllowDubleJump);
+		// A magnet in the first slot pulls the coins brought into its reach; a hit then counts them.
+		C("level test", "tap Play", "wait 1");
+		Place("PowerUp_magnet");
+		C("hit PowerUp_magnet", "near CoinPattern1", "wait 3");
+		Assert.All(Enumerable.Range(1, 5), i => Assert.True(Vector3.Distance(Pos("CoinPattern1/Coin" + i), Pos("PlayerGB")) < 10));
+		Assert.Contains("Coins: \"0\" -> \"1\"", C("hit Coin1"));
 	}
 
 	// Three hits on a stone: the claw takes the player and the game-over screen follows.
