@@ -1,6 +1,7 @@
 // Console start: stands in for the Unity player's input. Turns a typed command into the tap, touch, key,
 // contact or view that Unity would deliver, steps frames, and reports what changed on screen (labels and
-// sprites of active objects, screens shown or hidden) and the lines the stand-ins printed.
+// sprites of active objects, widget alpha, camera positions, screens and scene objects shown or hidden) and
+// the lines the stand-ins printed.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -108,7 +109,8 @@ public static class Host
 		return p;
 	}
 
-	// What the screen shows: active, enabled labels and sprites by path, and the active screens and scene roots.
+	// What the screen shows: active, enabled labels and sprites by path, widgets' alpha below 1, cameras' positions,
+	// the active screens and scene roots, and the scene's meshes and particles shown.
 	static Dictionary<string, string> Snapshot()
 	{
 		Dictionary<string, string> s = new Dictionary<string, string>();
@@ -125,8 +127,24 @@ public static class Host
 			if (tm != null) s[p] = "\"" + tm.text + "\"";
 			UISlider bar = g.GetComponent<UISlider>();
 			if (bar != null) s[p + " (bar)"] = bar.sliderValue.ToString("0.00", CultureInfo.InvariantCulture);
+			UIWidget w = g.GetComponent<UIWidget>();
+			if (w != null && w.enabled && w.color.a < 1) s[p + " (alpha)"] = w.color.a.ToString("0.00", CultureInfo.InvariantCulture);
+			if (g.camera != null) s[p + " (camera)"] = At(g);
+			if (Shown(g)) s["[" + p + "]"] = "";
 		}
 		return s;
+	}
+
+	// A scene object outside the UI with an enabled renderer, or a particle effect, active in the scene.
+	static bool Shown(GameObject g)
+	{
+		return g.transform.root.name != "UI Root" && (g.renderer != null ? g.renderer.enabled : g.GetComponent<ParticleEmitter>() != null);
+	}
+
+	static string At(GameObject g)
+	{
+		Vector3 v = g.transform.position;
+		return FormattableString.Invariant($"({v.x:F1}, {v.y:F1}, {v.z:F1})");
 	}
 
 	static void Show()
@@ -145,7 +163,12 @@ public static class Host
 				if (tm != null) sb.Append("\n  " + p + " = \"" + tm.text + "\"");
 				UISlider bar = g.GetComponent<UISlider>();
 				if (bar != null) sb.Append("\n  " + p + " (bar) " + bar.sliderValue.ToString("0.00", CultureInfo.InvariantCulture));
+				UIWidget w = g.GetComponent<UIWidget>();
+				if (w != null && w.enabled && w.color.a < 1) sb.Append("\n  " + p + " (alpha) " + w.color.a.ToString("0.00", CultureInfo.InvariantCulture));
+				if (g.camera != null) sb.Append("\n  " + p + " (camera) " + At(g));
 			}
+			string shown = string.Join(" ", screen.Where(g => Shown(g) && g.transform.parent != null).Select(g => Path(g).Substring(screen.Key.Length + 1)));
+			if (shown.Length > 0) sb.Append("\n  shown: " + shown);
 			string buttons = string.Join(" ", screen.Where(g => g.GetComponent<ButtonParamScript>() != null || g.GetComponent<EquipRandomItem>() != null || g.GetComponent<UIItemSlot>() != null).Select(g => g.name));
 			if (sb.Length > 0 || buttons.Length > 0)
 				Engine.Print("== " + screen.Key + sb + (buttons.Length > 0 ? "\n  buttons: " + buttons : ""));
@@ -153,6 +176,12 @@ public static class Host
 	}
 
 	static bool Under(string key, string root) { return key == root || key.StartsWith(root + "/") || key.StartsWith(root + " ("); }
+
+	// A key under another object that was shown (or hidden) with it: only that object's line is printed.
+	static bool Inside(string key, Dictionary<string, string> now, Dictionary<string, string> other)
+	{
+		return now.Keys.Any(k => k != key && k.StartsWith("[") && !other.ContainsKey(k) && Under(key.Trim('[', ']'), k.Trim('[', ']')));
+	}
 
 	static string Screen(string path)
 	{
@@ -182,15 +211,16 @@ public static class Host
 			Dictionary<string, string> after = Snapshot();
 			if (first != Engine.SceneObjects.FirstOrDefault()) lines.Add("level " + Engine.LoadedLevel + " loaded");
 			else
-				foreach (KeyValuePair<string, string> kv in before.Where(kv => !after.ContainsKey(kv.Key)))
+				foreach (KeyValuePair<string, string> kv in before.Where(kv => !after.ContainsKey(kv.Key) && !Inside(kv.Key, before, after)))
 					if (kv.Key.StartsWith("[")) lines.Add("hidden " + kv.Key);
-					else if (!kv.Key.EndsWith("/Background (sprite)") && !before.Keys.Any(k => k.StartsWith("[") && !after.ContainsKey(k) && Under(kv.Key, k.Trim('[', ']'))))
-						lines.Add("- " + kv.Key);
-			foreach (KeyValuePair<string, string> kv in after)
+					else if (!kv.Key.EndsWith("/Background (sprite)"))
+						lines.Add(kv.Key.EndsWith(" (alpha)") ? "  " + kv.Key + ": " + kv.Value + " -> 1.00" : "- " + kv.Key);
+			// Cameras' moves come last, after the screens shown.
+			foreach (KeyValuePair<string, string> kv in after.OrderBy(kv => kv.Key.EndsWith(" (camera)")))
 			{
 				if (!before.TryGetValue(kv.Key, out string was))
 				{
-					if (kv.Key.StartsWith("[")) lines.Add("shown " + kv.Key);
+					if (kv.Key.StartsWith("[")) { if (!Inside(kv.Key, after, before)) lines.Add("shown " + kv.Key); }
 					else if (!kv.Key.EndsWith("/Background (sprite)")) lines.Add("+ " + kv.Key + " = " + kv.Value);
 				}
 				else if (was != kv.Value) lines.Add("  " + kv.Key + ": " + was + " -> " + kv.Value);

@@ -229,8 +229,8 @@ public static class Scene
 		Add<SerRenderQue>(Mesh(bgA, "bg2"), "SetRenderValue", 3000);
 		Mesh(bgA, "bgWinter1", shown: false).AddComponent<BgTextureChangerNew>();
 		Mesh(bgA, "bgWinter2", shown: false);
-		Go("lightParticle", bgA);
-		Go("SnowParticle", bgA, active: false);
+		Go("lightParticle", bgA).AddComponent<ParticleEmitter>();
+		Go("SnowParticle", bgA, active: false).AddComponent<ParticleEmitter>();
 		GameObject bgB = Go("BG_L1", null, null, true, 0, 10, 150);
 		Loop(Anim(bgB, "Jungle_Layer_01_movement", "Jungle_Layer_02_movement"), "Jungle_Layer_01_movement");
 		bgB.AddComponent<BG_anim_Script>();
@@ -242,8 +242,8 @@ public static class Scene
 			if (n == "bg") unlit.AddComponent<BgTextureChangerL1>();
 			if (n == "bgWinter1") unlit.AddComponent<BgTextureChangerNewL1>();
 		}
-		Go("lightParticle", bgB);
-		Go("SnowParticle", bgB, active: false);
+		Go("lightParticle", bgB).AddComponent<ParticleEmitter>();
+		Go("SnowParticle", bgB, active: false).AddComponent<ParticleEmitter>();
 
 		// The daily-challenge letter the player runs into; its label shows the next letter.
 		GameObject daily = Trigger(null, "DailyChallange", "DailyChallangeText");

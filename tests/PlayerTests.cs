@@ -26,8 +26,10 @@ public class PlayerTests
 	public void J4_TapJumpsHoldRollsAndTheCameraFollows()
 	{
 		Play();
-		C("touch right", "wait 0.2");
+		string jump = C("touch right", "wait 0.2");
 		Assert.True(Pos("PlayerGB").y > 15);
+		// The camera follows the player forward and keeps its height through the jump.
+		Assert.Contains(System.FormattableString.Invariant($"-> ({Pos("MyCam").x:F1}, 6.0, -100.0)"), jump);
 		// A second tap in the air does nothing without the double-jump power: the player is down by 0.8 s.
 		C("touch right", "wait 0.5");
 		Assert.Equal(0, Pos("PlayerGB").y);

@@ -44,23 +44,16 @@ public class SceneryTests
 		Assert.NotEqual(Quaternion.identity, Host.Find("God_Rays01/Ray").transform.rotation);
 
 		// The first background turns to winter as it leaves the view; 25 s later its winter piece turns back.
-		Host.Command("see BG/bg");
-		Host.Command("unsee BG/bg");
-		Assert.False(R("BG/bg").enabled);
-		Assert.True(R("BG/bgWinter1").enabled && R("BG/bgWinter2").enabled);
-		Assert.NotNull(On("BG/SnowParticle"));
-		Assert.Null(On("BG/lightParticle"));
+		Assert.Contains("hidden [BG/bg2]\nshown [BG/bgWinter2]", Host.Command("see BG/bg"));
+		Assert.Contains("hidden [BG/bg]\nhidden [BG/lightParticle]\nshown [BG/bgWinter1]\nshown [BG/SnowParticle]", Host.Command("unsee BG/bg"));
 		Host.Command("wait 25");
 		Host.Command("see BG/bgWinter1");
 		Host.Command("unsee BG/bgWinter1");
 		Assert.True(R("BG/bg").enabled && R("BG/bg2").enabled && !R("BG/bgWinter1").enabled);
 		Assert.NotNull(On("BG/lightParticle"));
 		// The near layer's swap is armed 25 s after the level starts.
-		Host.Command("see BG_L1/bg/unlit");
-		Host.Command("unsee BG_L1/bg/unlit");
-		Assert.False(R("BG_L1/bg/Alfa").enabled);
-		Assert.True(R("BG_L1/bgWinter1/unlit").enabled && R("BG_L1/bgWinter2/Alfa").enabled);
-		Assert.NotNull(On("BG_L1/SnowParticle"));
+		Assert.Contains("shown [BG_L1/bgWinter2/Alfa]", Host.Command("see BG_L1/bg/unlit"));
+		Assert.Contains("hidden [BG_L1/bg/Alfa]\nhidden [BG_L1/lightParticle]\nshown [BG_L1/bgWinter1/unlit]\nshown [BG_L1/bgWinter1/Alfa]\nshown [BG_L1/SnowParticle]", Host.Command("unsee BG_L1/bg/unlit"));
 
 		// Three hits end the run (the rays are back on, 50 s after the level started): the layers and rays stop.
 		Host.Command("wait 15");

@@ -27,16 +27,15 @@ public class StartTests
 			seen.Add(Sprite("PowerupTip"));
 		}
 		Assert.Equal(7, seen.Count);
-		float x = G("Main Camera").transform.position.x;
 		Assert.DoesNotContain("StoryScreen", C("wait 1.9"));
-		Assert.Contains("hidden [UI Root/Splash]\nshown [UI Root/StoryScreen]", C("wait 0.2"));
-		Func<int, float> alpha = i => G("StoryImage" + i).GetComponent<UISprite>().color.a;
-		Assert.Equal(0, alpha(1));
-		C("wait 2");
-		Assert.Equal(1, alpha(1), 2);
-		C("wait 9");
-		Assert.All(Enumerable.Range(1, 4), i => Assert.Equal(0, alpha(i), 2));
-		Assert.Equal(x + 0.1f * 60 * 13.1f, G("Main Camera").transform.position.x, 1);
+		string story = C("wait 0.2");
+		Assert.Contains("hidden [UI Root/Splash]\nshown [UI Root/StoryScreen]", story);
+		// The first image fades in, then all four fade out, while the camera drifts 0.1 a frame.
+		Assert.Contains("StoryImage1 (alpha) = 0.00", story);
+		Assert.Contains("StoryImage1 (alpha): 0.00 -> 1.00", C("wait 2"));
+		string faded = C("wait 9");
+		Assert.Equal(4, faded.Split('\n').Count(l => l.EndsWith(" (alpha) = 0.00")));
+		Assert.Contains("Main Camera (camera): (24.7, 0.0, -10.0) -> (78.7, 0.0, -10.0)", faded);
 		Assert.Contains("shown [UI Root/MainMenu]", C("tap Continue"));
 	}
 
