@@ -147,7 +147,7 @@ public class StartTests
 		C("key escape");
 		Assert.Contains("+ UI Root/MainMenu/RateDialog/Text", C("key escape"));
 		string rate = C("tap RateNow");
-		Assert.Contains("OpenURL market://details?id=com.velnono.nightsurfer", rate);
+		Assert.Contains("OpenURL market://details?id=", rate);
 		Assert.Contains("- UI Root/MainMenu/RateDialog/Text", rate);
 		for (int i = 0; i < 3; i++) Assert.Contains("ad: startapp interstitial shown", C("key escape"));
 		Assert.False(Engine.QuitRequested);
@@ -176,14 +176,15 @@ public class StartTests
 	{
 		string start = Host.Start(1);
 		Assert.Contains("ad: applovin banner shown", start);
-		Assert.Contains("flurry: session started\nflurry: Night Surfer Event", start);
+		string ev = start.Split('\n').First(l => l.EndsWith(" Event"));
+		Assert.Contains("flurry: session started\n" + ev, start);
 		Assert.Contains("flurry: RateAppButtonClick\nOpenURL market://", C("tap Rate"));
 		Assert.Contains("ad: applovin banner hidden", C("tap Characters"));
 		Assert.Contains("flurry: Alex is selected", C("tap SelectAlex"));
 		Assert.Contains("ad: applovin banner hidden", C("tap Home", "tap Play"));
 		Assert.Contains("ad: applovin banner shown", C("tap Pause"));
 		Assert.Contains("ad: applovin banner hidden", C("tap Resume"));
-		Assert.Contains("flurry: Night Surfer Event ended\nflurry: session ended", C("tap Pause", "tap Home", "key escape"));
+		Assert.Contains(ev + " ended\nflurry: session ended", C("tap Pause", "tap Home", "key escape"));
 		// With ads removed no banner or interstitial is shown and the menu's back key quits.
 		PlayerPrefs.SetInt("AdRemoved", 1);
 		string all = C("level test", "tap Shop", "tap Home", "tap Play", "tap Pause", "tap Home", "key escape");

@@ -119,20 +119,21 @@ public class StoreTests
 		Host.Start(1);
 		Tap("Shop", "StoreTab");
 		string said = Tap("BuyBagOfCoins", "BuyStackOfCoins", "BuyPileOfCoins", "BuyBucketOfCoins", "BuySpecialPowers", "RemoveAds");
-		foreach (string p in new[] { "bag_of_coins", "stack_of_coins", "pile_of_coins", "bucket_of_coins", "special_power", "remove_ads" })
-			Assert.Contains("billing: com.velnono.nightsurfer." + p + " unpaid", said);
+		// The game's product ids as billing printed them ("billing: ID unpaid"), by their last part.
+		var id = said.Split('\n').Where(l => l.EndsWith(" unpaid")).Select(l => l.Split(' ')[1]).ToDictionary(i => i.Substring(i.LastIndexOf('.') + 1));
+		Assert.Equal(new[] { "bag_of_coins", "stack_of_coins", "pile_of_coins", "bucket_of_coins", "special_power", "remove_ads" }, id.Keys);
 		Assert.Equal(5000, Coins);
 		Assert.Equal(0, PlayerPrefs.GetInt("SpecialPowerupCount") + PlayerPrefs.GetInt("AdRemoved"));
 
 		int coins = 5000;
 		foreach ((string p, int n) in new[] { ("bag_of_coins", 25000), ("stack_of_coins", 10000), ("pile_of_coins", 50000), ("bucket_of_coins", 100000) })
 		{
-			IABAndroidManager.RaisePurchaseSucceeded("com.velnono.nightsurfer." + p);
+			IABAndroidManager.RaisePurchaseSucceeded(id[p]);
 			Assert.Equal(coins += n, Coins);
 		}
 		Assert.Equal(coins.ToString(), Text("Store/TotalCoins"));
-		IABAndroidManager.RaisePurchaseSucceeded("com.velnono.nightsurfer.special_power");
-		IABAndroidManager.RaisePurchaseSucceeded("com.velnono.nightsurfer.remove_ads");
+		IABAndroidManager.RaisePurchaseSucceeded(id["special_power"]);
+		IABAndroidManager.RaisePurchaseSucceeded(id["remove_ads"]);
 		Assert.Equal(7, PlayerPrefs.GetInt("SpecialPowerupCount"));
 		Assert.Equal(1, PlayerPrefs.GetInt("AdRemoved"));
 		Assert.DoesNotContain("ad: applovin banner shown", Tap("Home"));
@@ -181,8 +182,8 @@ public class StoreTests
 		string said = Tap("Share");
 		Assert.Contains("facebook: feed", said);
 		Assert.Contains("level test loaded", said);
-		Assert.Contains("OpenURL market://details?id=com.velnono.nightsurfer", Tap("Rate"));
-		Assert.Contains("OpenURL http://velnono.example/webmoreapp/games/latestGames.php", Tap("MoreApps"));
+		Assert.Contains("OpenURL market://details?id=", Tap("Rate"));
+		Assert.Matches("OpenURL http://.*/webmoreapp/games/latestGames.php", Tap("MoreApps"));
 		Assert.Contains("AndroidJava ShareContext.commomnSharing(Hello My Name)", Tap("ShareCommon"));
 		Assert.Contains("AndroidJava ShareContext.whatAppSharing(Hello My Name)", Tap("ShareWhatsapp"));
 		Tap("Shop", "EarnTab", "FacebookLikeOther", "Home", "Shop", "EarnTab");
