@@ -26,8 +26,10 @@ public class PlayerTests
 	public void J4_TapJumpsHoldRollsAndTheCameraFollows()
 	{
 		Play();
-		C("touch right", "wait 0.2");
+		string jump = C("touch right", "wait 0.2");
 		Assert.True(Pos("PlayerGB").y > 15);
+		// The camera follows the player forward and keeps its height through the jump.
+		Assert.Contains(System.FormattableString.Invariant($"-> ({Pos("MyCam").x:F1}, 6.0, -100.0)"), jump);
 		// A second tap in the air does nothing without the double-jump power: the player is down by 0.8 s.
 		C("touch right", "wait 0.5");
 		Assert.Equal(0, Pos("PlayerGB").y);
@@ -140,6 +142,12 @@ public class PlayerTests
 		Assert.True(P.AllowDubleJump);
 		C("wait 7.5");
 		Assert.False(P.AllowDubleJump);
+		// A magnet in the first slot pulls the coins brought into its reach; a hit then counts them.
+		C("level test", "tap Play", "wait 1");
+		Place("PowerUp_magnet");
+		C("hit PowerUp_magnet", "near CoinPattern1", "wait 3");
+		Assert.All(Enumerable.Range(1, 5), i => Assert.True(Vector3.Distance(Pos("CoinPattern1/Coin" + i), Pos("PlayerGB")) < 10));
+		Assert.Contains("Coins: \"0\" -> \"1\"", C("hit Coin1"));
 	}
 
 	// Three hits on a stone: the claw takes the player and the game-over screen follows.

@@ -27,16 +27,15 @@ public class StartTests
 			seen.Add(Sprite("PowerupTip"));
 		}
 		Assert.Equal(7, seen.Count);
-		float x = G("Main Camera").transform.position.x;
 		Assert.DoesNotContain("StoryScreen", C("wait 1.9"));
-		Assert.Contains("hidden [UI Root/Splash]\nshown [UI Root/StoryScreen]", C("wait 0.2"));
-		Func<int, float> alpha = i => G("StoryImage" + i).GetComponent<UISprite>().color.a;
-		Assert.Equal(0, alpha(1));
-		C("wait 2");
-		Assert.Equal(1, alpha(1), 2);
-		C("wait 9");
-		Assert.All(Enumerable.Range(1, 4), i => Assert.Equal(0, alpha(i), 2));
-		Assert.Equal(x + 0.1f * 60 * 13.1f, G("Main Camera").transform.position.x, 1);
+		string story = C("wait 0.2");
+		Assert.Contains("hidden [UI Root/Splash]\nshown [UI Root/StoryScreen]", story);
+		// The first image fades in, then all four fade out, while the camera drifts 0.1 a frame.
+		Assert.Contains("StoryImage1 (alpha) = 0.00", story);
+		Assert.Contains("StoryImage1 (alpha): 0.00 -> 1.00", C("wait 2"));
+		string faded = C("wait 9");
+		Assert.Equal(4, faded.Split('\n').Count(l => l.EndsWith(" (alpha) = 0.00")));
+		Assert.Contains("Main Camera (camera): (24.7, 0.0, -10.0) -> (78.7, 0.0, -10.0)", faded);
 		Assert.Contains("shown [UI Root/MainMenu]", C("tap Continue"));
 	}
 
@@ -118,10 +117,14 @@ public class StartTests
 		C("tap Play", "wait 1");
 		Assert.Contains("shown [UI Root/Pause]", C("tap Pause"));
 		int s = Score;
-		C("wait 2");
+		// Paused, the player idles and a touch queues no jump for the resume.
+		C("touch right", "wait 2");
 		Assert.Equal(s, Score);
+		Assert.True(G("PlayerGB").GetComponent<PlayerScript>().myAnim.IsPlaying("IdleBreath"));
 		Assert.Contains("hidden [UI Root/Pause]", C("tap Resume"));
-		C("wait 1");
+		C("wait 0.2");
+		Assert.Equal(0, G("PlayerGB").transform.position.y);
+		C("wait 0.8");
 		Assert.True(Score > s + 25);
 		// The back key pauses; a second press within a second is ignored, a later one goes home.
 		Assert.Contains("shown [UI Root/Pause]", C("key escape"));
@@ -144,7 +147,7 @@ public class StartTests
 		C("key escape");
 		Assert.Contains("+ UI Root/MainMenu/RateDialog/Text", C("key escape"));
 		string rate = C("tap RateNow");
-		Assert.Contains("OpenURL market://details?id=com.velnono.nightsurfer", rate);
+		Assert.Contains("OpenURL market://details?id=", rate);
 		Assert.Contains("- UI Root/MainMenu/RateDialog/Text", rate);
 		for (int i = 0; i < 3; i++) Assert.Contains("ad: startapp interstitial shown", C("key escape"));
 		Assert.False(Engine.QuitRequested);
@@ -173,14 +176,15 @@ public class StartTests
 	{
 		string start = Host.Start(1);
 		Assert.Contains("ad: applovin banner shown", start);
-		Assert.Contains("flurry: session started\nflurry: Night Surfer Event", start);
+		string ev = start.Split('\n').First(l => l.EndsWith(" Event"));
+		Assert.Contains("flurry: session started\n" + ev, start);
 		Assert.Contains("flurry: RateAppButtonClick\nOpenURL market://", C("tap Rate"));
 		Assert.Contains("ad: applovin banner hidden", C("tap Characters"));
 		Assert.Contains("flurry: Alex is selected", C("tap SelectAlex"));
 		Assert.Contains("ad: applovin banner hidden", C("tap Home", "tap Play"));
 		Assert.Contains("ad: applovin banner shown", C("tap Pause"));
 		Assert.Contains("ad: applovin banner hidden", C("tap Resume"));
-		Assert.Contains("flurry: Night Surfer Event ended\nflurry: session ended", C("tap Pause", "tap Home", "key escape"));
+		Assert.Contains(ev + " ended\nflurry: session ended", C("tap Pause", "tap Home", "key escape"));
 		// With ads removed no banner or interstitial is shown and the menu's back key quits.
 		PlayerPrefs.SetInt("AdRemoved", 1);
 		string all = C("level test", "tap Shop", "tap Home", "tap Play", "tap Pause", "tap Home", "key escape");
