@@ -189,7 +189,7 @@ public static class Scene
 		PowerUpManager pu = gm.AddComponent<PowerUpManager>();
 		AllArrayHolderScript arrays = gm.AddComponent<AllArrayHolderScript>();
 		ObstacleEntryScript obstacles = gm.AddComponent<ObstacleEntryScript>();
-		Add<ManageDailyMissions>(gm, "dailyChalangeText", new[] { "NIGHT", "SURFER", "STARS", "MOON", "JUMP", "ROLL", "MAGNET" });
+		Add<ManageDailyMissions>(gm, "dailyChalangeText", new[] { "COINS", "RUNNER", "STARS", "MOON", "JUMP", "ROLL", "MAGNET" });
 		gm.AddComponent<IgnoreCollisionScript>();
 		gm.AddComponent<TestShadetScript>();
 		GameObject audioManager = Go("AudioManager");
