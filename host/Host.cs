@@ -118,21 +118,27 @@ public static class Host
 		{
 			if (!g.activeInHierarchy) continue;
 			string p = Path(g);
-			if (g.transform.parent == null || g.transform.parent.name == "UI Root") s["[" + p + "]"] = "";
-			UILabel l = g.GetComponent<UILabel>();
-			if (l != null && l.enabled) s[p] = "\"" + l.text + "\"";
-			UISprite sp = g.GetComponent<UISprite>();
-			if (sp != null && sp.enabled) s[p + " (sprite)"] = sp.spriteName;
-			TextMesh tm = g.GetComponent<TextMesh>();
-			if (tm != null) s[p] = "\"" + tm.text + "\"";
-			UISlider bar = g.GetComponent<UISlider>();
-			if (bar != null) s[p + " (bar)"] = bar.sliderValue.ToString("0.00", CultureInfo.InvariantCulture);
-			UIWidget w = g.GetComponent<UIWidget>();
-			if (w != null && w.enabled && w.color.a < 1) s[p + " (alpha)"] = w.color.a.ToString("0.00", CultureInfo.InvariantCulture);
-			if (g.camera != null) s[p + " (camera)"] = At(g);
-			if (Shown(g)) s["[" + p + "]"] = "";
+			if (g.transform.parent == null || g.transform.parent.name == "UI Root" || Shown(g)) s["[" + p + "]"] = "";
+			foreach ((string kind, string value) in Shows(g)) s[p + kind] = value;
 		}
 		return s;
+	}
+
+	// What one active object shows, each with its kind ("" for a text): label and TextMesh texts, the sprite's name,
+	// the slider's value, the widget's alpha below 1 and the camera's position.
+	static IEnumerable<(string, string)> Shows(GameObject g)
+	{
+		UILabel l = g.GetComponent<UILabel>();
+		if (l != null && l.enabled) yield return ("", "\"" + l.text + "\"");
+		UISprite sp = g.GetComponent<UISprite>();
+		if (sp != null && sp.enabled) yield return (" (sprite)", sp.spriteName);
+		TextMesh tm = g.GetComponent<TextMesh>();
+		if (tm != null) yield return ("", "\"" + tm.text + "\"");
+		UISlider bar = g.GetComponent<UISlider>();
+		if (bar != null) yield return (" (bar)", bar.sliderValue.ToString("0.00", CultureInfo.InvariantCulture));
+		UIWidget w = g.GetComponent<UIWidget>();
+		if (w != null && w.enabled && w.color.a < 1) yield return (" (alpha)", w.color.a.ToString("0.00", CultureInfo.InvariantCulture));
+		if (g.camera != null) yield return (" (camera)", At(g));
 	}
 
 	// A scene object outside the UI with an enabled renderer, or a particle effect, active in the scene.
@@ -154,18 +160,9 @@ public static class Host
 			StringBuilder sb = new StringBuilder();
 			foreach (GameObject g in screen)
 			{
-				string p = Path(g);
-				UILabel l = g.GetComponent<UILabel>();
-				if (l != null && l.enabled) sb.Append("\n  " + p + " = \"" + l.text + "\"");
-				UISprite sp = g.GetComponent<UISprite>();
-				if (sp != null && sp.enabled && !sp.spriteName.Equals(g.name) && g.name != "Background") sb.Append("\n  " + p + " (sprite) " + sp.spriteName);
-				TextMesh tm = g.GetComponent<TextMesh>();
-				if (tm != null) sb.Append("\n  " + p + " = \"" + tm.text + "\"");
-				UISlider bar = g.GetComponent<UISlider>();
-				if (bar != null) sb.Append("\n  " + p + " (bar) " + bar.sliderValue.ToString("0.00", CultureInfo.InvariantCulture));
-				UIWidget w = g.GetComponent<UIWidget>();
-				if (w != null && w.enabled && w.color.a < 1) sb.Append("\n  " + p + " (alpha) " + w.color.a.ToString("0.00", CultureInfo.InvariantCulture));
-				if (g.camera != null) sb.Append("\n  " + p + " (camera) " + At(g));
+				foreach ((string kind, string value) in Shows(g))
+					if (kind != " (sprite)" || (value != g.name && g.name != "Background"))
+						sb.Append("\n  " + Path(g) + (kind == "" ? " = " : kind + " ") + value);
 			}
 			string shown = string.Join(" ", screen.Where(g => Shown(g) && g.transform.parent != null).Select(g => Path(g).Substring(screen.Key.Length + 1)));
 			if (shown.Length > 0) sb.Append("\n  shown: " + shown);

@@ -152,6 +152,6 @@ public class LeaderboardTests
 		GameOver();
 		Run("tap Friends", "wait 1");
 		Assert.Equal(100000, PlayerPrefs.GetInt("HighScore"));
-		Assert.Equal(Me + " 100000", Text("GameOver/FriendsBoard/Row1/Name") + " " + Text("GameOver/FriendsBoard/Row1/Score"));
+		Assert.Equal(new[] { Me + " 100000" }, Rows("GameOver/FriendsBoard", 1));
 	});
 }
