@@ -55,14 +55,15 @@ public static class Host
 			default: return "unknown command: " + cmd + " (tap, touch, hold, release, key, wait, hit, near, see, unsee, type, level, show, quit)";
 		}
 
-		// The player touches an object: OnTriggerEnter on the object with the player's collider, and on the player
-		// (and its coin collector) with the object's collider.
+		// The player touches an object's collider, or the first one under it when it has none, as the physics hands
+		// over a child's trigger: OnTriggerEnter on that object with the player's collider, and on the player (and its
+		// coin collector) with that collider.
 		void Hit()
 		{
 			GameObject target = Find(arg, true), player = GameObject.Find("PlayerGB");
-			if (target == null || player == null) { Engine.Print("nothing to hit: " + arg); return; }
-			target.SendMessage("OnTriggerEnter", player.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
-			Collider c = target.GetComponent<Collider>();
+			Collider c = target == null ? null : target.GetComponentInChildren<Collider>();
+			if (c == null || player == null) { Engine.Print("nothing to hit: " + arg); return; }
+			c.gameObject.SendMessage("OnTriggerEnter", player.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
 			player.SendMessage("OnTriggerEnter", c, SendMessageOptions.DontRequireReceiver);
 			GameObject collector = GameObject.Find("CoinCollector");
 			if (collector != null) collector.SendMessage("OnTriggerEnter", c, SendMessageOptions.DontRequireReceiver);

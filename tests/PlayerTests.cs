@@ -77,7 +77,7 @@ public class PlayerTests
 	public void J6_HitsStompsPoweredKillsAndTheThirdHitEndsTheRun()
 	{
 		Play(false);
-		C("wait 5", "see PosSec", "hit barricade_small/barricade_small");
+		C("wait 5", "see PosSec", "hit barricade_small");
 		Assert.Equal(1, P.life);
 		Assert.Equal(39, G("Witch").transform.localPosition.x, 1);
 		Assert.False(P.AllowControls);
