@@ -140,6 +140,10 @@ public class LeaderboardTests
 		Assert.False(Shown("Leaderboard/FriendsLogin"));
 		Assert.Equal(new[] { "Bob 900", Me + " 300" }, Rows("Leaderboard/FriendsBoard", 2));
 		Assert.False(Shown("Leaderboard/FriendsBoard/Row3"));
+		// With the score server out of reach the friends list stays empty, and the next run's label waits for it.
+		ScoreServer.Server.Stop();
+		Host.Start(1, reset: false);
+		Assert.DoesNotContain("Exception", Run("tap Play", "wait 1"));
 	});
 
 	// A weaker run leaves a saved best above the friends list's entry in place: the entry takes the best.

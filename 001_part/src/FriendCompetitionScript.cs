@@ -72,13 +72,15 @@ public class FriendCompetitionScript : MonoBehaviour {
 	}
 	
 	void CompeteWithFriend(){//function for competition
-		// The player lookup runs once per object. Lower list indices are treated as ranked ahead,
-		// so index minus one is the next friend up.
+		// The player lookup runs once per object, and again each frame until the collected list
+		// holds the player. Lower list indices are treated as ranked ahead, so index minus one is
+		// the next friend up.
 		if(!check){
-			check=true;
 			playerIndex=fbinitObj.userDataList.IndexOf(fbinitObj.userDataList.Find(x=>x.fid==PlayerPrefs.GetString("PlayerFBId")));
 			FriendAheadIndex=playerIndex-1;
-			
+			check=playerIndex!=-1;
+			if(!check)
+				return;
 		}
 		
 	// At -1 nobody is ahead, so the player's own picture and the larger of best and current
