@@ -56,6 +56,37 @@ public class LeaderboardTests
 		}
 	}
 
+	// Runs a test against a score server in trouble: it takes every post ("done"), and answers the list request with
+	// the text that the test sets.
+	static string listReply;
+	static void Answering(Action test)
+	{
+		var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		var listener = new System.Net.HttpListener();
+		listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+		listener.Start();
+		System.Threading.Tasks.Task.Run(() =>
+		{
+			while (listener.IsListening)
+			{
+				try
+				{
+					var context = listener.GetContext();
+					byte[] body = System.Text.Encoding.UTF8.GetBytes(context.Request.Url.AbsolutePath.EndsWith("getnewrecord.php") ? listReply : "done");
+					context.Response.OutputStream.Write(body, 0, body.Length);
+					context.Response.Close();
+				}
+				catch (Exception) { }
+			}
+		});
+		Environment.SetEnvironmentVariable("WWW_HOST", "127.0.0.1:" + port);
+		try { FB.Reset(); test(); }
+		finally { Environment.SetEnvironmentVariable("WWW_HOST", null); listener.Close(); }
+	}
+
 	// This phone's user on the friends board, as the Facebook stand-in names it.
 	static string Me => "Player " + SystemInfo.deviceUniqueIdentifier.Substring(0, 6);
 
@@ -144,6 +175,26 @@ public class LeaderboardTests
 		ScoreServer.Server.Stop();
 		Host.Start(1, reset: false);
 		Assert.DoesNotContain("Exception", Run("tap Play", "wait 1"));
+	});
+
+	// An error text instead of the list, or more lines than the board holds: the board shows the whole rows that it
+	// can read, the loading sprite goes, and a row is marked as the player's only when it is.
+	[Fact]
+	public void GlobalBoardShowsOnlyTheRowsItCanRead() => Answering(() =>
+	{
+		Host.Start(1);
+		listReply = "Error: too many connections";
+		string o = Run("tap Leaderboard", "tap Global", "type NameInput Sam", "tap Submit", "wait 3");
+		Assert.DoesNotContain("Exception", o);
+		Assert.False(Shown("Leaderboard/LoadingGlobal"));
+		Assert.False(Shown("Leaderboard/GlobalBoard/Row2/Highlight"));
+		listReply = string.Join("\n", new[] { "Ann", "Ben", "Cid", "Dot", "Eve", "Fay" }.Select((n, i) => n + "$" + (900 - i * 100) + "$" + (i + 1) + "$" + n));
+		Run("tap Home");
+		GameOver();
+		Run("tap Global", "wait 6");
+		Assert.Equal(new[] { "Ann 900", "Ben 800", "Cid 700", "Dot 600", "Eve 500" }, Rows("GameOver/GlobalBoard", 5));
+		Assert.False(Shown("GameOver/LoadingGlobal"));
+		Assert.False(Shown("GameOver/GlobalBoard/Row2/Highlight"));
 	});
 
 	// A weaker run leaves a saved best above the friends list's entry in place: the entry takes the best.

@@ -110,11 +110,10 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
 		int scoreIndex = 0;
 		int rankIndex = 0;
 		int uidIndex = 0;
-		int currentuserIndex = 1;
+		int currentuserIndex = -1;
 		WWWForm  form  =  new WWWForm();
-		// The key read here is "Isval" but the key written is "IsVal", and both branches send the
-		// same fields.
-		if (PlayerPrefs.GetInt ("Isval") == 0)
+		// The "IsVal" toggle flips on each fetch; both branches send the same fields.
+		if (PlayerPrefs.GetInt ("IsVal") == 0)
 		{
 			NGUIDebug.Log ("checkval if");
 			form.AddField("uid", PlayerPrefs.GetString("UUID"));
@@ -133,7 +132,7 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
 			string response = www.text;
 			response = response.Trim ();
 			// Each line has the form name$score$rank$uid. The arrays hold 5 entries, so a sixth
-			// line would index past the end.
+			// line, or one with fewer than four '$' fields (an error text), is skipped.
 			string [] lines = response.Split (new char[]{ '\n'});
 			string[] rank = new string[5];
 			string[] names = new string[5];
@@ -142,15 +141,15 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
 			string[] result = new string[4];
 			foreach (string line in lines) {
 				result = line.Split (new char[]{ '$' });
-					// A line with fewer than four '$' fields throws here and ends the coroutine
-					// before the loading sprite is cleared.
+				if (result.Length < 4 || nameIndex >= 5)
+					continue;
 					names [nameIndex++] = result [0];
 					scores [scoreIndex++] = result [1];
 					rank [rankIndex++] = result [2];
 					uid [uidIndex++] = result [3];
 
 				// The row whose uid matches this device's UUID becomes the highlighted row; when
-				// there is no match it stays at index 1.
+				// there is no match no row is highlighted.
 				if (result [3] == PlayerPrefs.GetString ("UUID")) {
 					currentuserIndex = uidIndex - 1;
 				}
@@ -180,15 +179,16 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
 				yield return  new WaitForSeconds(0.5f);
 			}
 		}
-		// These lines also run on an empty reply, which highlights row 1 with whatever text it
-		// already shows.
+		// These lines also run on an empty reply, which leaves every row as it is.
 		isGlobalDataCollected = true;
 		loadingSpriteGBGO.SetActive (false);
-		yellow_spriteGameOver [currentuserIndex].SetActive (true);
-		// "[caff5b]"..."[-]" is NGUI colour markup that tints the player's own row.
-		nameLabels [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]"+nameLabels [currentuserIndex].text.ToString ()+"[-]";
-		scoreLabels [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]"+scoreLabels [currentuserIndex].text.ToString ()+"[-]";
-		rankLabels [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]"+rankLabels [currentuserIndex].text.ToString ()+"[-]";
+		if (currentuserIndex >= 0) {
+			yellow_spriteGameOver [currentuserIndex].SetActive (true);
+			// "[caff5b]"..."[-]" is NGUI colour markup that tints the player's own row.
+			nameLabels [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]"+nameLabels [currentuserIndex].text.ToString ()+"[-]";
+			scoreLabels [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]"+scoreLabels [currentuserIndex].text.ToString ()+"[-]";
+			rankLabels [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]"+rankLabels [currentuserIndex].text.ToString ()+"[-]";
+		}
 	}
 	#endregion
 
@@ -226,9 +226,9 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
 		int scoreIndex = 0;
 		int rankIndex = 0;
 		int uidIndex = 0;
-		int currentuserIndex = 1;
+		int currentuserIndex = -1;
 		WWWForm  form  =  new WWWForm();
-		if (PlayerPrefs.GetInt ("Isval") == 0)
+		if (PlayerPrefs.GetInt ("IsVal") == 0)
 		{
 			NGUIDebug.Log ("checkval if new");
 			form.AddField("uid", PlayerPrefs.GetString("UUID"));
@@ -254,8 +254,9 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
 			string[] result = new string[4];
 			foreach (string line in lines) {
 				result = line.Split (new char[]{ '$' });
-				// An index error is caught here, but a short line still throws at result[3] just
-				// below.
+				// A sixth line, or one with fewer than four '$' fields, is skipped.
+				if (result.Length < 4 || nameIndex >= 5)
+					continue;
 				try{
 					names [nameIndex++] = result [0];
 					scores [scoreIndex++] = result [1];
@@ -291,10 +292,12 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
 		}
 		isGlobalDataCollected = true;
 		loadingSpriteGBLB.SetActive (false);
-		yellow_spriteGameOver1 [currentuserIndex].SetActive (true);
-		nameLabels1 [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]" + nameLabels1 [currentuserIndex].text.ToString () + "[-]";
-		scoreLabels1 [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]" + scoreLabels1 [currentuserIndex].text.ToString () + "[-]";
-		rankLabels1 [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]" + rankLabels1 [currentuserIndex].text.ToString () + "[-]";
+		if (currentuserIndex >= 0) {
+			yellow_spriteGameOver1 [currentuserIndex].SetActive (true);
+			nameLabels1 [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]" + nameLabels1 [currentuserIndex].text.ToString () + "[-]";
+			scoreLabels1 [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]" + scoreLabels1 [currentuserIndex].text.ToString () + "[-]";
+			rankLabels1 [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]" + rankLabels1 [currentuserIndex].text.ToString () + "[-]";
+		}
 	}
 	#endregion
 }
