@@ -196,6 +196,12 @@ public class PlayerTests
 		C("see Hoppu_Hit", "unsee Hoppu_Hit", "see Cacko/DeactivatePoint", "unsee Cacko/DeactivatePoint", "unsee RopeFlyGO");
 		Assert.False(On("Hoppu") || On("Cacko") || On("RopeFlyGO"));
 		Assert.Same(hoppu.HupponDefaulTexture, mesh.material.mainTexture);
+		// Lukas that walked the ground a while fall off a ledge under gravity, not at once.
+		foreach (string e in new[] { "LukaBack", "FrontLuka" }) Place(e);
+		C("wait 3");
+		foreach (string e in new[] { "LukaBack", "FrontLuka" }) G(e).transform.position += new Vector3(0, 5, 0);
+		C("wait 0.1");
+		Assert.True(Pos("LukaBack").y > 4 && Pos("FrontLuka").y > 4);
 	}
 
 	// Oozie keeps control through a barricade hit, so the run clip cuts the get-up short: the hit clip itself

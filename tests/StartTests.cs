@@ -63,7 +63,7 @@ public class StartTests
 		Assert.DoesNotContain("GiftDailyCoin", again);
 	}
 
-	// The weekday tokens are cleared by the first launch on a Monday; a Tuesday launch re-arms that.
+	// The weekday tokens are cleared by the first launch on a Monday; a launch on any other day re-arms that.
 	[Fact]
 	public void J2_WeeklyTokensClearOnTheFirstMondayLaunchOnly()
 	{
@@ -76,7 +76,7 @@ public class StartTests
 			C("level test", "tap DailyChallenge");
 			bool cleared = today == DayOfWeek.Monday && guard == 0;
 			Assert.Equal(cleared ? "token_dim" : "token_bright", Sprite("Sunday/Token"));
-			Assert.Equal(today == DayOfWeek.Monday ? 1 : today == DayOfWeek.Tuesday ? 0 : guard, PlayerPrefs.GetInt("UpdateDailyChallengeObject"));
+			Assert.Equal(today == DayOfWeek.Monday ? 1 : 0, PlayerPrefs.GetInt("UpdateDailyChallengeObject"));
 		}
 	}
 
@@ -108,6 +108,23 @@ public class StartTests
 		Assert.Equal(40, ps.playerRunSpeed);
 		C("wait 55");
 		Assert.Equal(42, ps.playerRunSpeed);
+		// Pieces chain on as they come into view; an inverse slope is followed flush by its slope, its boost jump off.
+		Host.Start(1, reset: false);
+		C("tap Play");
+		string piece = "LargeMeargeWithSpaceGo";
+		for (int i = 0; ; i++)
+		{
+			Assert.True(i < 100);
+			string after = C("see " + piece).Split('\n').Last(l => l.StartsWith("shown [") && !l.Contains("CoinPattern")).Substring(7).TrimEnd(']');
+			if (piece == "SlopeWithLargeNewInverseGo" && after == "SlopeWithLargeNewGo")
+			{
+				Assert.True((G(piece + "/SpawnPoint").transform.position - G(after).transform.position).magnitude < 0.01f);
+				Assert.False(G(piece + "/BoostTrigerGo").activeSelf);
+				break;
+			}
+			C("unsee " + piece + "/TerrainEnd");
+			piece = after;
+		}
 	}
 
 	[Fact]
@@ -143,6 +160,9 @@ public class StartTests
 	public void J19_MenuBackKeyRatesEveryThirdPressThenAdOrQuit()
 	{
 		Host.Start(1);
+		// A press in the menu's first second does nothing; after it every third press offers the rate dialog.
+		Assert.Equal("", C("key escape"));
+		C("wait 1");
 		Assert.Contains("ad: startapp interstitial shown", C("key escape"));
 		C("key escape");
 		Assert.Contains("+ UI Root/MainMenu/RateDialog/Text", C("key escape"));
@@ -184,10 +204,10 @@ public class StartTests
 		Assert.Contains("ad: applovin banner hidden", C("tap Home", "tap Play"));
 		Assert.Contains("ad: applovin banner shown", C("tap Pause"));
 		Assert.Contains("ad: applovin banner hidden", C("tap Resume"));
-		Assert.Contains(ev + " ended\nflurry: session ended", C("tap Pause", "tap Home", "key escape"));
+		Assert.Contains(ev + " ended\nflurry: session ended", C("tap Pause", "tap Home", "wait 1", "key escape"));
 		// With ads removed no banner or interstitial is shown and the menu's back key quits.
 		PlayerPrefs.SetInt("AdRemoved", 1);
-		string all = C("level test", "tap Shop", "tap Home", "tap Play", "tap Pause", "tap Home", "key escape");
+		string all = C("level test", "tap Shop", "tap Home", "tap Play", "tap Pause", "tap Home", "wait 1", "key escape");
 		Assert.DoesNotContain("ad:", all);
 		Assert.True(Engine.QuitRequested);
 	}

@@ -135,8 +135,8 @@ public class ClickManagerHUD : MonoBehaviour
 			PlayerPrefs.SetInt ("Sunday", 0);
 			PlayerPrefs.SetInt ("UpdateDailyChallengeObject", 1);
 		}
-		// A Tuesday launch clears the guard so that the next Monday resets the week again.
-		if (DateTime.Now.DayOfWeek == DayOfWeek.Tuesday) {
+		// A launch on any other day clears the guard so that the next Monday resets the week again.
+		if (DateTime.Now.DayOfWeek != DayOfWeek.Monday) {
 			PlayerPrefs.SetInt ("UpdateDailyChallengeObject", 0);
 		}
 

@@ -167,13 +167,13 @@ public class CreateTerrainScript : MonoBehaviour
                 if (terrainArray.PreviousTerrain.Equals("SlopeWithLargeNewInverseGo") && target.name.Equals("SlopeWithLargeNewGo"))
                 {  
                     transform.FindChild("BoostTrigerGo").gameObject.active = false;
-                    target.transform.position = new Vector3(target.transform.position.x, target.transform.position.y , 0);
+                    target.transform.position = new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y , 0);
                 }
 
                 if (terrainArray.PreviousTerrain.Equals("SlopeWithLargeNewInverseGoThree") && target.name.Equals("SlopeWithLargeNewGoThree"))
                 {
                     transform.FindChild("BoostTrigerGo").gameObject.active = false;
-                    target.transform.position = new Vector3(target.transform.position.x, target.transform.position.y , 0);
+                    target.transform.position = new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y , 0);
                 }
                 target.SetActiveRecursively(true);
                 

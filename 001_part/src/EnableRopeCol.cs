@@ -26,7 +26,7 @@ public class EnableRopeCol : MonoBehaviour {
     /// <summary>
     /// Each time it is enabled, the collider is switched off and its height is set for the
     /// character texture. Textures 3 and 4 lower it from exactly -18 by 6 or by 11. Below 3, a
-    /// collider under -20 is lowered a further 10.
+    /// collider under -20 goes back to -18.
     /// </summary>
     void OnEnable()
     {
@@ -57,7 +57,7 @@ public class EnableRopeCol : MonoBehaviour {
         {
             if (RopeplatCol.transform.localPosition.y < -20)
             {
-                RopeplatCol.transform.localPosition = new Vector3(RopeplatCol.transform.localPosition.x, RopeplatCol.transform.localPosition.y - 10, RopeplatCol.transform.localPosition.z);
+                RopeplatCol.transform.localPosition = new Vector3(RopeplatCol.transform.localPosition.x, -18, RopeplatCol.transform.localPosition.z);
             }
         }
     }

@@ -58,6 +58,7 @@ public class FrontLukaObst : MonoBehaviour
 		{
 		
 				lukaAnimation.CrossFade("walk");
+				moveDirection.y = 0;
 			
 		}
 		

@@ -51,6 +51,7 @@ public class LuckBack : MonoBehaviour {
 			if(player.isGrounded && moveDirection.x!=0)
 			{
 				lukaAnimation.CrossFade("walk");
+				moveDirection.y=0;
 			}
 		
 		

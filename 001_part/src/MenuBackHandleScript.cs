@@ -94,7 +94,7 @@ public class MenuBackHandleScript : MonoBehaviour
 	void Update ()
 	{
 
-			if (Input.GetKeyDown ("escape") && !GiftDailyCoinHUD.activeSelf) {
+			if (Input.GetKeyDown ("escape") && !GiftDailyCoinHUD.activeSelf && backValue) {
 					// Each back press counts; every third one shows the rate dialog until the rate
 					// button has been clicked once.
 					PlayerPrefs.SetInt ("RateAppDialog", PlayerPrefs.GetInt ("RateAppDialog") + 1);

@@ -1112,9 +1112,10 @@ public class PowerUpManager : MonoBehaviour
 						scoreLeft =(int)(scoreM-scoreManagerScriptReff.DistanceCoverd);
 						SecondMissionGamePauseLabel.text="Cover 20000 meter distance. [b1d968]"+scoreLeft+" Left[-]";
 					}
-						// Mission 8's third goal has no counter. The label is always set, and
-						// completion depends on the LikeTwitter pref.
-						ThirdMissionGamePauseLabel.text="You Liked On twitter.";
+						// Mission 8's third goal has no counter. The label tells of the like once
+						// the goal is completed, which depends on the LikeTwitter pref.
+						if(PlayerPrefs.GetString("ThirdSubmission").Equals("Completed"))
+							ThirdMissionGamePauseLabel.text="You Liked On twitter.";
 					
 				break;
 				
@@ -1793,9 +1794,9 @@ public class PowerUpManager : MonoBehaviour
 			 SelectedPowerName = "PowerUp_DubleJump";
 		}
 	/// <summary>
-	/// Skips the whole mission. It clears the flags and advances the index without a reward and
-	/// without calling ManageMission, so the new targets are set only on the next Start. The banner
-	/// text uses the new index, which reads correctly as 1-based for the mission just skipped.
+	/// Skips the whole mission. It clears the flags and advances the index without a reward, and
+	/// ManageMission sets the new targets at once. The banner text uses the new index, which reads
+	/// correctly as 1-based for the mission just skipped.
 	/// </summary>
 	public void SkippedMission()
 	{
@@ -1804,6 +1805,7 @@ public class PowerUpManager : MonoBehaviour
 		PlayerPrefs.SetString("ThirdSubmission",null);
 		PlayerPrefs.SetInt("SubMissionCount",0);
 		PlayerPrefs.SetInt("Mission18",PlayerPrefs.GetInt("Mission18")+1);
+		ManageMission();
 		StartCoroutine( TweenDownMissionHUD("Mission "+PlayerPrefs.GetInt("Mission18")+" is completed","Token_withParticle"));
 		StartCoroutine( TweenDownNextMission("Mission "+(PlayerPrefs.GetInt("Mission18")+1)+" is started","Token_withoutParticle"));
 	}

@@ -22,7 +22,9 @@ public class RopeCoinScript : MonoBehaviour {
 					break;
 				}
 			}
-			// With no pattern chosen yet and none inactive, this reference is still null here.
+			// With no pattern chosen yet and none inactive, there is none to move.
+			if(selectedCoinPattern==null)
+				return;
 			selectedCoinPattern.transform.position = coinSpawnPoint.position; //position
 			selectedCoinPattern.SetActiveRecursively(true);
 		}
