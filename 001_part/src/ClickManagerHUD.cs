@@ -633,8 +633,9 @@ public class ClickManagerHUD : MonoBehaviour
 	void OnApplicationPause (bool pauseStatus)
 	{
 		
-		// The game pauses on app suspend only during a run, so menus are left untouched.
-		if (gameStateScript.gameStateObj == GameState.GameStateEnum.GameStart) {
+		// The game pauses on app suspend only during a run, so menus are left untouched; the
+		// resume leaves the pause screen up.
+		if (pauseStatus && gameStateScript.gameStateObj == GameState.GameStateEnum.GameStart) {
 			GamePauseHUD ();
 		}
 	}

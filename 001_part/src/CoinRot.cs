@@ -201,13 +201,14 @@ public class CoinRot : MonoBehaviour {
 		}
 	
 		/// <summary>
-		/// Turns off whatever selectPowerParticleEffect refers to after 0.2 s. If another pickup
-		/// replaced it in the meantime, the newer effect is the one switched off.
+		/// Turns off the effect that selectPowerParticleEffect refers to at the pickup after 0.2 s,
+		/// even if another pickup has replaced it in the meantime.
 		/// </summary>
 		IEnumerator PowerParticalReset ()
 		{
+				GameObject effect = selectPowerParticleEffect;
 				yield return new WaitForSeconds (0.2f);
-				selectPowerParticleEffect.SetActiveRecursively (false);
+				effect.SetActiveRecursively (false);
 		
 		}
 	public int JamboCollectCount {

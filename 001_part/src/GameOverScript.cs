@@ -153,6 +153,7 @@ public class GameOverScript : MonoBehaviour {
 		connectionFailure_HUD.SetActive (false);
         gbLeaderBrd_btn.GetComponent<UIButton>().isEnabled = false;
         fbLeaderBrd_btn.GetComponent<UIButton>().isEnabled = true;
+		gbLeaderBrd_btnSprite.spriteName = "Global_Pressed";
 		fbLeaderBrd_btnSprite.spriteName = "Friends";
 		fbLogIn_HUD.SetActive (false);
 		fbLeaderBrd_HUD.SetActive (false);

@@ -61,6 +61,7 @@ public class GamePlayBackHanldeScript : MonoBehaviour
 				}
 			} else {
 				NotificationObject.SetActive (true);
+				NotificationObject.GetComponentInChildren<UILabel> ().text = "Hi! You can't activate it\nwith both power slots full.";
 				Invoke ("DeactiveNotification", 1.0f);
 			}
 	}
@@ -84,13 +85,14 @@ public class GamePlayBackHanldeScript : MonoBehaviour
 					}
 				} else {
 					NotificationObject.SetActive (true);
-					// Overwrites the shared notification text; the outer else branch shows
-					// whatever text was set last.
+					// Overwrites the shared notification text; the outer else branch sets the
+					// full-slots text.
 					NotificationObject.GetComponentInChildren<UILabel> ().text = "Hi! You can't activate it\nwith Boost and Doublejump.";
 					Invoke ("DeactiveNotification", 1.0f);
 				}
 			} else {
 				NotificationObject.SetActive (true);
+				NotificationObject.GetComponentInChildren<UILabel> ().text = "Hi! You can't activate it\nwith both power slots full.";
 				Invoke ("DeactiveNotification", 1.0f);
 			}
 	}
@@ -116,6 +118,7 @@ public class GamePlayBackHanldeScript : MonoBehaviour
 				}
 			} else {
 				NotificationObject.SetActive (true);
+				NotificationObject.GetComponentInChildren<UILabel> ().text = "Hi! You can't activate it\nwith both power slots full.";
 				Invoke ("DeactiveNotification", 1.0f);
 			}
 	}
@@ -141,6 +144,7 @@ public class GamePlayBackHanldeScript : MonoBehaviour
 				}
 			} else {
 				NotificationObject.SetActive (true);
+				NotificationObject.GetComponentInChildren<UILabel> ().text = "Hi! You can't activate it\nwith both power slots full.";
 				Invoke ("DeactiveNotification", 1.0f);
 			}
 	}

@@ -19,7 +19,7 @@ public class LukaEyeBlink : MonoBehaviour {
 	{
 		while(true)
 		{
-		  if(gameObject.active=true)
+		  if(gameObject.active)
 			{
 				gameObject.renderer.material.mainTexture=lukaBlink[eyeOpen];
 		

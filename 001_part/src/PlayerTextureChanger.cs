@@ -20,6 +20,8 @@ public class PlayerTextureChanger : MonoBehaviour {
 				StopAllCoroutines ();
 	}
 	void PlayerEyeBlink() {
+		// Start and OnEnable both call this on the first activation; one blink loop runs.
+		StopAllCoroutines ();
 		switch (PlayerPrefs.GetInt ("PlayerTexture")) {
 		case 0:
 			if(gameObject.active)

@@ -44,6 +44,7 @@ public class WitchScript : MonoBehaviour {
 			if(PlayerPrefs.GetInt("SecHit")==1)
 			{
 				transform.position=new Vector3(transform.position.x+29,transform.position.y,transform.position.z);
+				StopCoroutine("WitchChaseAnimRandom");
 				PlayerPrefs.SetInt("SecHit",0);
 				PlayerPrefs.SetInt("FirstHit",0);
 			}
