@@ -24,13 +24,14 @@ public class LeaderboardTests
 
 	// A run ended as a player ends it: an obstacle comes into view and the player runs into it three times,
 	// getting up in between; the game-over screen follows the claw's grab.
-	static void GameOver(int seconds = 6)
+	static string GameOver(int seconds = 6)
 	{
 		PlayerPrefs.SetInt("TutorailScene", 1);
-		Run("tap Play", "wait " + seconds, "see LargeMeargeWithSpaceGo/PosThree");
+		string run = Run("tap Play", "wait " + seconds, "see LargeMeargeWithSpaceGo/PosThree");
 		string obstacle = PathOf(Engine.SceneObjects.First(g => g.activeInHierarchy && g.GetComponent<Collider>() != null && HitTags.Contains(g.tag)));
-		Run("hit " + obstacle, "wait 5", "hit " + obstacle, "wait 5", "hit " + obstacle, "wait 3");
+		run += Run("hit " + obstacle, "wait 5", "hit " + obstacle, "wait 5", "hit " + obstacle, "wait 3");
 		Assert.True(Shown("UI Root/GameOver"));
+		return run;
 	}
 
 	// Another phone's score, posted to the score server as the game ("postScore.php") or the Facebook stand-in
@@ -171,10 +172,14 @@ public class LeaderboardTests
 		Assert.False(Shown("Leaderboard/FriendsLogin"));
 		Assert.Equal(new[] { "Bob 900", Me + " 300" }, Rows("Leaderboard/FriendsBoard", 2));
 		Assert.False(Shown("Leaderboard/FriendsBoard/Row3"));
-		// With the score server out of reach the friends list stays empty, and the next run's label waits for it.
+		// A score server that lost this phone's score: the run's label waits for the player's place in the friends
+		// list, and the game-over board shows the scores it holds.
 		ScoreServer.Server.Stop();
+		ScoreServer.Server.Start(port);
+		Post(port, "scores", "bob", "Bob", 100000);
 		Host.Start(1, reset: false);
-		Assert.DoesNotContain("Exception", Run("tap Play", "wait 1"));
+		Assert.DoesNotContain("Exception", GameOver() + Run("tap Friends", "wait 1"));
+		Assert.Equal(new[] { "Bob 100000" }, Rows("GameOver/FriendsBoard", 1));
 	});
 
 	// An error text instead of the list, or more lines than the board holds: the board shows the whole rows that it

@@ -59,11 +59,11 @@ public class HighScoreDataScript : MonoBehaviour {
 			return;
 		} 
 		loadingSpriteGO.SetActive (false);
-		// If the player's id is missing from the list, IndexOf returns -1 and the index on the
-		// next line throws.
+		// If the player's id is missing from the list, IndexOf returns -1 and the list is shown as
+		// it is.
 		int temp = fbinitObj.userDataList.IndexOf (fbinitObj.userDataList.Find (x => x.fid ==  PlayerPrefs.GetString ("PlayerFBId")));
 		// A saved best above the list entry replaces the entry, so the saved best is kept.
-		if (PlayerPrefs.GetInt ("HighScore") > fbinitObj.userDataList[temp].score) {
+		if (temp >= 0 && PlayerPrefs.GetInt ("HighScore") > fbinitObj.userDataList[temp].score) {
 			fbinitObj.userDataList[temp].score = PlayerPrefs.GetInt ("HighScore");
 			// Sorts in descending order so the highest score fills the first row.
 			fbinitObj.userDataList.Sort(delegate(FBDataInitializeScript.UserData x, FBDataInitializeScript.UserData y) {return y.score.CompareTo(x.score);});
