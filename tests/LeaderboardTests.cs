@@ -57,15 +57,12 @@ public class LeaderboardTests
 		}
 	}
 
-	// Runs a test against a score server in trouble: it takes every post ("done"), and answers the list request with
-	// the text that the test sets.
+	// Runs a test against a score server in trouble, on the port that Served hands over: it takes every post ("done"),
+	// and answers the list request with the text that the test sets.
 	static string listReply;
-	static void Answering(Action test)
+	static void Answering(Action test) => Served(port =>
 	{
-		var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
+		ScoreServer.Server.Stop();
 		var listener = new System.Net.HttpListener();
 		listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
 		listener.Start();
@@ -83,10 +80,9 @@ public class LeaderboardTests
 				catch (Exception) { }
 			}
 		});
-		Environment.SetEnvironmentVariable("WWW_HOST", "127.0.0.1:" + port);
-		try { FB.Reset(); test(); }
-		finally { Environment.SetEnvironmentVariable("WWW_HOST", null); listener.Close(); }
-	}
+		try { test(); }
+		finally { listener.Close(); }
+	});
 
 	// This phone's user on the friends board, as the Facebook stand-in names it.
 	static string Me => "Player " + SystemInfo.deviceUniqueIdentifier.Substring(0, 6);
