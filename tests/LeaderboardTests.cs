@@ -5,7 +5,7 @@ using System.Net.Http;
 using UnityEngine;
 using Xunit;
 
-// J17 global and J18 friends leaderboards, played from the start's scene.
+// Global and friends leaderboards, played from the start's scene.
 [Collection("scene")]
 public class LeaderboardTests
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 7: special power-ups, missions, the daily challenge and the tutorial, from the start's scene.
+// Special power-ups, missions, the daily challenge and the tutorial, from the start's scene.
 [Collection("scene")]
 public class MissionTests
 {
@@ -31,7 +31,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J8_SpecialPowerupsSpendOneAndRefuseWhenTheyCannotJoin()
+	public void SpecialPowerupsSpendOneAndRefuseWhenTheyCannotJoin()
 	{
 		TutorialDone(1);
 		// Two left from the tutorial, one bought in the store.
@@ -56,7 +56,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J9_MissionGoalsProgressSkipsAndReward()
+	public void MissionGoalsProgressSkipsAndReward()
 	{
 		TutorialDone(2);
 		string o = C("tap Missions");
@@ -113,7 +113,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J10_DailyWordLettersTokenAndPanel()
+	public void DailyWordLettersTokenAndPanel()
 	{
 		TutorialDone(3);
 		string word = PlayerPrefs.GetString("ChalangeString");
@@ -144,7 +144,7 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void J21_TutorialStepsHintsSpecialPromptAndCompletion()
+	public void TutorialStepsHintsSpecialPromptAndCompletion()
 	{
 		Host.Start(4);
 		piece = "LargeMeargeWithSpaceGo";

@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 using UnityEngine;
 
-// Issue 4: the run itself, from the start's scene: controls, pickups, enemies, power-ups, game over, enemy motion.
+// The run itself, from the start's scene: controls, pickups, enemies, power-ups, game over, enemy motion.
 [Collection("scene")]
 public class PlayerTests
 {
@@ -23,7 +23,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void J4_TapJumpsHoldRollsAndTheCameraFollows()
+	public void TapJumpsHoldRollsAndTheCameraFollows()
 	{
 		Play();
 		string jump = C("touch right", "wait 0.2");
@@ -48,7 +48,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void J5_CoinsDoublerJumboAndPowerPickups()
+	public void CoinsDoublerJumboAndPowerPickups()
 	{
 		Host.Start(1);
 		PlayerPrefs.SetInt("TutorailScene", 1);
@@ -74,7 +74,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void J6_HitsStompsPoweredKillsAndTheThirdHitEndsTheRun()
+	public void HitsStompsPoweredKillsAndTheThirdHitEndsTheRun()
 	{
 		Play(false);
 		C("wait 5", "see PosSec", "hit barricade_small");
@@ -104,7 +104,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void J7_TwoSlotsBarsGlowExpiryMagnetAndBoost()
+	public void TwoSlotsBarsGlowExpiryMagnetAndBoost()
 	{
 		Host.Start(1);
 		PlayerPrefs.SetInt("TutorailScene", 1);
@@ -154,7 +154,7 @@ public class PlayerTests
 	static string Die() { Place("Obstacle_stoneEnd"); return C("hit Obstacle_stoneEnd", "wait 4", "hit Obstacle_stoneEnd", "wait 4", "hit Obstacle_stoneEnd", "wait 3"); }
 
 	[Fact]
-	public void J12_GameOverBanksCoinsRaisesBestAndShowsAnAdEveryThird()
+	public void GameOverBanksCoinsRaisesBestAndShowsAnAdEveryThird()
 	{
 		Play();
 		C("see LargeMeargeWithSpaceGo", "hit Coin1", "hit Coin2");
@@ -177,7 +177,7 @@ public class PlayerTests
 	}
 
 	[Fact]
-	public void J23_EnemiesMoveAreHitDieAndGoBackToThePool()
+	public void EnemiesMoveAreHitDieAndGoBackToThePool()
 	{
 		Play();
 		foreach (string e in new[] { "Guppon", "Hoppu", "Cacko", "RopeFlyGO" }) Place(e);

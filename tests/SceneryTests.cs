@@ -12,7 +12,7 @@ public class SceneryTests
 	static float[] Speeds() { return Enumerable.Range(0, 4).Select(i => S(Clips[2 * i], Clips[2 * i + 1]).speed).ToArray(); }
 	static float[] Times() { return Enumerable.Range(0, 4).Select(i => S(Clips[2 * i], Clips[2 * i + 1]).time).ToArray(); }
 
-	// J22: god rays 35 s on, 15 s off; the menu's characters idle and blink; the parallax layers and god-ray clips
+	// God rays 35 s on, 15 s off; the menu's characters idle and blink; the parallax layers and god-ray clips
 	// start with the run and stop at game over; the backgrounds swap summer/winter with their particles.
 	[Fact]
 	public void SceneryFollowsTheRun()
@@ -70,7 +70,7 @@ public class SceneryTests
 		Assert.Equal(ray, Host.Find("God_Rays01/Ray").transform.rotation);
 	}
 
-	// J24: EquipItems equips item 1 at start and removes itself; the slots show and hand on their items; a click on
+	// EquipItems equips item 1 at start and removes itself; the slots show and hand on their items; a click on
 	// EquipRandom equips a random item, whose model appears at the matching attachment point.
 	[Fact]
 	public void InventoryExampleEquipsAndSwaps()

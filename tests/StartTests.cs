@@ -4,7 +4,7 @@ using System.Linq;
 using Xunit;
 using UnityEngine;
 
-// Issue 3: the start and the menu/run, from the start's scene: splash, main menu, the run, pause, back key, ads.
+// The start and the menu/run, from the start's scene: splash, main menu, the run, pause, back key, ads.
 [Collection("scene")]
 public class StartTests
 {
@@ -15,7 +15,7 @@ public class StartTests
 	static int Score { get { return int.Parse(Text("GamePlay/Score")); } }
 
 	[Fact]
-	public void J1_SplashTipThenStoryScreenFadesWhileTheCameraDrifts()
+	public void SplashTipThenStoryScreenFadesWhileTheCameraDrifts()
 	{
 		Dictionary<string, string> tips = new Dictionary<string, string> { { "boost", "Flash" }, { "CoinBag_render", "Coin Bag" },
 			{ "double_jump", "double your jump" }, { "maganet", "collect stars" }, { "multiplyer", "Multiplier" }, { "star", "Coin Doubler" }, { "tornado", "obstacles" } };
@@ -40,7 +40,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void J2_MenuCoinsBoardHeadsAndTheDailyGift()
+	public void MenuCoinsBoardHeadsAndTheDailyGift()
 	{
 		Host.Start(1);
 		Assert.Equal("5000", Text("MainMenu/TotalCoins"));
@@ -65,7 +65,7 @@ public class StartTests
 
 	// The weekday tokens are cleared by the first launch on a Monday; a launch on any other day re-arms that.
 	[Fact]
-	public void J2_WeeklyTokensClearOnTheFirstMondayLaunchOnly()
+	public void WeeklyTokensClearOnTheFirstMondayLaunchOnly()
 	{
 		DayOfWeek today = DateTime.Now.DayOfWeek;
 		foreach (int guard in new[] { 0, 1 })
@@ -81,7 +81,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void J3_PlayRunsDistanceSpeedStepsObstaclesCoinsAndTerrain()
+	public void PlayRunsDistanceSpeedStepsObstaclesCoinsAndTerrain()
 	{
 		Host.Start(1);
 		PlayerPrefs.SetInt("TutorailScene", 1);
@@ -128,7 +128,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void J11_PauseResumeBackKeyRestartAndHome()
+	public void PauseResumeBackKeyRestartAndHome()
 	{
 		Host.Start(1);
 		C("tap Play", "wait 1");
@@ -157,7 +157,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void J19_MenuBackKeyRatesEveryThirdPressThenAdOrQuit()
+	public void MenuBackKeyRatesEveryThirdPressThenAdOrQuit()
 	{
 		Host.Start(1);
 		// A press in the menu's first second does nothing; after it every third press offers the rate dialog.
@@ -192,7 +192,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void J25_BannerPerScreenUnlessAdsRemovedAndAnalytics()
+	public void BannerPerScreenUnlessAdsRemovedAndAnalytics()
 	{
 		string start = Host.Start(1);
 		Assert.Contains("ad: applovin banner shown", start);

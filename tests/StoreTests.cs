@@ -1,4 +1,4 @@
-// Issue 6: store, characters, in-app purchases, settings and sharing, driven from the start's scene.
+// Store, characters, in-app purchases, settings and sharing, driven from the start's scene.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -12,7 +12,7 @@ public class StoreTests
 	static int Coins { get { return PlayerPrefs.GetInt("TotalCoinOnGameOver"); } }
 	static bool Shown(string name) { return Host.Find(name, true) != null; }
 
-	// J13: seven upgrades through seven levels, the jumbo value, the special power-up, a short balance, the tabs,
+	// Seven upgrades through seven levels, the jumbo value, the special power-up, a short balance, the tabs,
 	// the free coins, and an upgraded duration in the next run.
 	[Fact]
 	public void StoreUpgradesReachTheNextRun()
@@ -74,7 +74,7 @@ public class StoreTests
 		Assert.Equal("500", Text("Magnet/Price"));
 	}
 
-	// J14: buy and select characters, check marks, short balance, the menu's heads and the next run's skin.
+	// Buy and select characters, check marks, short balance, the menu's heads and the next run's skin.
 	[Fact]
 	public void CharactersAreBoughtSelectedAndWorn()
 	{
@@ -112,7 +112,7 @@ public class StoreTests
 		Assert.Equal("life-indicator_color", Sprite("MainMenu/Head1"));
 	}
 
-	// J15: every buy button reaches billing, which answers unpaid; settled purchases add coins, remove ads, add powers.
+	// Every buy button reaches billing, which answers unpaid; settled purchases add coins, remove ads, add powers.
 	[Fact]
 	public void InAppPurchasesPayOnlyWhenSettled()
 	{
@@ -140,7 +140,7 @@ public class StoreTests
 		Assert.Equal(coins, Coins);
 	}
 
-	// J16: sound off mutes every audio source and stays off after a reload; vibration reaches the player and the
+	// Sound off mutes every audio source and stays off after a reload; vibration reaches the player and the
 	// pause screen; reminder and notification toggle.
 	[Fact]
 	public void SettingsMuteVibrateAndPersist()
@@ -173,7 +173,7 @@ public class StoreTests
 		Assert.All(Engine.SceneObjects.Select(g => g.GetComponent<AudioSource>()).Where(a => a != null), a => Assert.False(a.mute));
 	}
 
-	// J20: share on Facebook and through the share bar, rate, more apps, and the liked state kept by the earn tab.
+	// Share on Facebook and through the share bar, rate, more apps, and the liked state kept by the earn tab.
 	[Fact]
 	public void ShareRateAndMoreApps()
 	{
