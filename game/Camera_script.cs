@@ -1,23 +1,14 @@
 using UnityEngine;
 
-[System.Serializable]
-public class Camera_script : UnityEngine.MonoBehaviour
+public class Camera_script : MonoBehaviour
 {
-    public Camera_script()
+    void Start()
     {
     }
     
-    public virtual void Start()
-    {
-    }
-    
-    public virtual void Update()
+    void Update()
     {
         // Moves 0.1 units per frame along local x, so pace follows frame rate.
-        this.transform.Translate(0.1f, 0f, 0f);
-    }
-
-    public virtual void Main()
-    {
+        transform.Translate(0.1f, 0f, 0f);
     }
 }
