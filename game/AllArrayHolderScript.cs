@@ -87,7 +87,7 @@ public class AllArrayHolderScript : MonoBehaviour
 						index = Random.Range (startIndex, endIndex);
 				}
 
-				currentTerrain = TerrainPat [index].name.ToString ();
+				currentTerrain = TerrainPat [index].name;
 				return TerrainPat [index];
 		}
 

@@ -6,7 +6,7 @@ public class CTreekyObstacle : MonoBehaviour {
 	private Animation TreekyAnim;
 	private GameObject TreekyMesh;
 	public Texture[] deathTexture;
-	CharacterController cackoController;
+	CharacterController treekyController;
 	 
 	float speed = 10.0f;
 	Vector3 moveDirection = Vector3.zero;
@@ -17,7 +17,7 @@ public class CTreekyObstacle : MonoBehaviour {
 		TreekyFBX = transform.FindChild("Enemy_Treeky");
 		TreekyAnim = TreekyFBX.GetComponent<Animation>();
 		TreekyMesh = TreekyFBX.FindChild("Mesh").gameObject;
-		cackoController = GetComponent<CharacterController>();
+		treekyController = GetComponent<CharacterController>();
 	}
 	
 	/// <summary>
@@ -27,7 +27,7 @@ public class CTreekyObstacle : MonoBehaviour {
 	void Update () { 
 		moveDirection.x = 1 * speed;
 		moveDirection.y -= gravity * Time.deltaTime;
-		cackoController.Move(moveDirection * Time.deltaTime);
+		treekyController.Move(moveDirection * Time.deltaTime);
 	}
 	void playWalk()
 	{

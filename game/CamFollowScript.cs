@@ -8,7 +8,7 @@ public class CamFollowScript : MonoBehaviour {
 	private Transform thisTransform;
 	
 	private Vector2 velocity;
-	private Vector3 temp;
+	private Vector3 cameraPosition;
 	GameObject Myplayer;
 	GameObject gameManager;   
 	GameState gameState;
@@ -22,7 +22,7 @@ public class CamFollowScript : MonoBehaviour {
 		Myplayer = GameObject.Find("PlayerGB");
 		thisTransform = transform;
 		// z is fixed at the camera's starting depth.
-		temp.z = thisTransform.position.z;
+		cameraPosition.z = thisTransform.position.z;
 		gameManager = GameObject.Find("GameManager");
 		gameState = gameManager.GetComponent<GameState>();
 		characterScript=Myplayer.GetComponent<PlayerScript>();
@@ -36,13 +36,13 @@ public class CamFollowScript : MonoBehaviour {
 		if (gameState.gameStateObj == GameState.GameStateEnum.GameStart)
 		{
 			if(characterScript.IsGrounded){	
-			temp.x = Mathf.SmoothDamp (thisTransform.position.x, target.position.x, ref velocity.x, smoothTime);
-			temp.y = Mathf.SmoothDamp (thisTransform.position.y, target.position.y + 6, ref velocity.y, smoothTime);
-			thisTransform.position = temp;
+			cameraPosition.x = Mathf.SmoothDamp (thisTransform.position.x, target.position.x, ref velocity.x, smoothTime);
+			cameraPosition.y = Mathf.SmoothDamp (thisTransform.position.y, target.position.y + 6, ref velocity.y, smoothTime);
+			thisTransform.position = cameraPosition;
 			} else {
-			temp.x = Mathf.SmoothDamp (thisTransform.position.x, target.position.x, ref velocity.x, smoothTime);
-			temp.y =thisTransform.position.y;
-			thisTransform.position = temp;
+			cameraPosition.x = Mathf.SmoothDamp (thisTransform.position.x, target.position.x, ref velocity.x, smoothTime);
+			cameraPosition.y =thisTransform.position.y;
+			thisTransform.position = cameraPosition;
 			}
 		} else if (gameState.gameStateObj == GameState.GameStateEnum.GameOver && !gameover){
 			GodrayScriptReff.StopGoodRay();

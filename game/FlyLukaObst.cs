@@ -21,7 +21,7 @@ public class FlyLukaObst : MonoBehaviour
 	private GameObject MyPlayer;
 	private GameObject FlyLukaMesh;
 	
-	public  bool tectbool;
+	public  bool attackPlayed;
 
 	public Texture DefaltTexture;
 	public Texture FlyTexture;
@@ -57,12 +57,12 @@ public class FlyLukaObst : MonoBehaviour
 		{
 			if(Vector3.Distance(MyPlayer.transform.position, transform.position)<40f)
 			{
-				if(!tectbool)
+				if(!attackPlayed)
 				{
 					LukaFly.animation["FlyLukaAttackNew"].wrapMode=WrapMode.Once;
 					LukaFly.animation["FlyLukaAttackNew"].speed=1f;
 					LukaFly.animation.Play("FlyLukaAttackNew");
-					tectbool=true;
+					attackPlayed=true;
 				}
 			}
 		
@@ -85,7 +85,7 @@ public class FlyLukaObst : MonoBehaviour
 		myTransform = transform;
 		LukaFly=myTransform.FindChild("Flying_Luka_new").gameObject;
 		
-		tectbool=false;
+		attackPlayed=false;
 		
 	}
 

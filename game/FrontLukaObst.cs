@@ -4,7 +4,7 @@ public class FrontLukaObst : MonoBehaviour
 {
 	
 	private Transform myTransform;
-	private CharacterController player;
+	private CharacterController controller;
 	private Animation lukaAnimation;
 	float speed = 10f;
 	float gravity = 50f;
@@ -24,7 +24,7 @@ public class FrontLukaObst : MonoBehaviour
 		lukaAnimation=transform.FindChild("Luka_anim").animation;
 		gameManager=GameObject.Find("GameManager");
 		myTransform = transform;
-		player =GetComponent<CharacterController>();
+		controller =GetComponent<CharacterController>();
 		gameManagerPower=GameObject.Find("GameManager").GetComponent<PowerUpManager>();
 		
 		lukaAnimation["LukaHit"].speed=.8f;
@@ -54,7 +54,7 @@ public class FrontLukaObst : MonoBehaviour
 		moveDirection.x = 1*speed;
 		
 		
-		if (player.isGrounded&& moveDirection.x!=0)
+		if (controller.isGrounded&& moveDirection.x!=0)
 		{
 		
 				lukaAnimation.CrossFade("walk");
@@ -66,7 +66,7 @@ public class FrontLukaObst : MonoBehaviour
 		
 		moveDirection.y -= gravity * Time.deltaTime;
 		transform.position = new Vector3(transform.position.x,transform.position.y,3.188713f);
-		player.Move(moveDirection * Time.deltaTime);
+		controller.Move(moveDirection * Time.deltaTime);
 		}
 		
 	}

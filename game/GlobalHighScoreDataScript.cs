@@ -52,13 +52,11 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
     }
 
 	public  IEnumerator  PostGlobalScoreData (string uid, int score){
-		string _uuid = uid;
-		int _score = score;
 		string _username = PlayerPrefs.GetString ("username");
 
 		WWWForm  form  =  new  WWWForm();
-		form.AddField("uid", _uuid);
-		form.AddField("score", _score);
+		form.AddField("uid", uid);
+		form.AddField("score", score);
 		form.AddField("name", _username);
 
 		yield return new WaitForSeconds(0.2f);
@@ -166,8 +164,8 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
 					break;
 				// Names of 10 or more characters are cut to 10 and end with "..". Example:
 				// "Surferdude99" becomes "Surferdude..".
-				if (names [i].ToString ().Length >= 10) {
-					nameLabels [i].text = names [i].ToString ().Substring (0, 10)+"..";
+				if (names [i].Length >= 10) {
+					nameLabels [i].text = names [i].Substring (0, 10)+"..";
 				}else if (i == currentuserIndex){
 					nameLabels [i].GetComponent<UILabel>().text = names[i];
 				}else {
@@ -185,9 +183,9 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
 		if (currentuserIndex >= 0) {
 			yellow_spriteGameOver [currentuserIndex].SetActive (true);
 			// "[caff5b]"..."[-]" is NGUI colour markup that tints the player's own row.
-			nameLabels [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]"+nameLabels [currentuserIndex].text.ToString ()+"[-]";
-			scoreLabels [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]"+scoreLabels [currentuserIndex].text.ToString ()+"[-]";
-			rankLabels [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]"+rankLabels [currentuserIndex].text.ToString ()+"[-]";
+			nameLabels [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]"+nameLabels [currentuserIndex].text+"[-]";
+			scoreLabels [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]"+scoreLabels [currentuserIndex].text+"[-]";
+			rankLabels [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]"+rankLabels [currentuserIndex].text+"[-]";
 		}
 	}
 	#endregion
@@ -278,8 +276,8 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
 			for ( int i = 0 ; i < 5 ; i++) {
 				if (names [i] == null)
 					break;
-				if (names [i].ToString ().Length >= 14) {
-					nameLabels1 [i].text = names [i].ToString ().Substring (0, 14)+"..";
+				if (names [i].Length >= 14) {
+					nameLabels1 [i].text = names [i].Substring (0, 14)+"..";
 				}else if (i == currentuserIndex){
 					nameLabels1 [i].GetComponent<UILabel>().text = names[i];
 				}else {
@@ -294,9 +292,9 @@ public class GlobalHighScoreDataScript: MonoBehaviour{
 		loadingSpriteGBLB.SetActive (false);
 		if (currentuserIndex >= 0) {
 			yellow_spriteGameOver1 [currentuserIndex].SetActive (true);
-			nameLabels1 [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]" + nameLabels1 [currentuserIndex].text.ToString () + "[-]";
-			scoreLabels1 [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]" + scoreLabels1 [currentuserIndex].text.ToString () + "[-]";
-			rankLabels1 [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]" + rankLabels1 [currentuserIndex].text.ToString () + "[-]";
+			nameLabels1 [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]" + nameLabels1 [currentuserIndex].text + "[-]";
+			scoreLabels1 [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]" + scoreLabels1 [currentuserIndex].text + "[-]";
+			rankLabels1 [currentuserIndex].GetComponent<UILabel>().text = "[caff5b]" + rankLabels1 [currentuserIndex].text + "[-]";
 		}
 	}
 	#endregion

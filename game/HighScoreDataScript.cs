@@ -42,7 +42,7 @@ public class HighScoreDataScript : MonoBehaviour {
 	
 	private void SortList(){
 		// SortList is never called here, and its two index results are never used.
-		int temp = fbinitObj.userDataList.IndexOf (fbinitObj.userDataList.Find (x => x.fid ==  PlayerPrefs.GetString ("PlayerFBId")));
+		int playerIndex = fbinitObj.userDataList.IndexOf (fbinitObj.userDataList.Find (x => x.fid ==  PlayerPrefs.GetString ("PlayerFBId")));
 		if (int.Parse(PlayerPrefs.GetString ("HighScore")) < (int)scoreScript.DistanceCoverd) {
 			int indx = fbinitObj.userDataList.IndexOf (fbinitObj.userDataList.Find (x => x.fid ==  PlayerPrefs.GetString ("PlayerFBId")));
 			fbinitObj.userDataList.Sort(delegate(FBDataInitializeScript.UserData x, FBDataInitializeScript.UserData y) {return x.score.CompareTo(y.score);});
@@ -61,18 +61,18 @@ public class HighScoreDataScript : MonoBehaviour {
 		loadingSpriteGO.SetActive (false);
 		// If the player's id is missing from the list, IndexOf returns -1 and the list is shown as
 		// it is.
-		int temp = fbinitObj.userDataList.IndexOf (fbinitObj.userDataList.Find (x => x.fid ==  PlayerPrefs.GetString ("PlayerFBId")));
+		int playerIndex = fbinitObj.userDataList.IndexOf (fbinitObj.userDataList.Find (x => x.fid ==  PlayerPrefs.GetString ("PlayerFBId")));
 		// A saved best above the list entry replaces the entry, so the saved best is kept.
-		if (temp >= 0 && PlayerPrefs.GetInt ("HighScore") > fbinitObj.userDataList[temp].score) {
-			fbinitObj.userDataList[temp].score = PlayerPrefs.GetInt ("HighScore");
+		if (playerIndex >= 0 && PlayerPrefs.GetInt ("HighScore") > fbinitObj.userDataList[playerIndex].score) {
+			fbinitObj.userDataList[playerIndex].score = PlayerPrefs.GetInt ("HighScore");
 			// Sorts in descending order so the highest score fills the first row.
 			fbinitObj.userDataList.Sort(delegate(FBDataInitializeScript.UserData x, FBDataInitializeScript.UserData y) {return y.score.CompareTo(x.score);});
 		}
 		for (int i =0; i< fbinitObj.userDataList.Count; i++) {
 			if (fbinitObj.userDataList[i].name == null)
 				break;
-			if (fbinitObj.userDataList[i].name.ToString ().Length >= 14) {
-				nameLabels[i].text = fbinitObj.userDataList[i].name.ToString ().Substring (0, 14)+"..";
+			if (fbinitObj.userDataList[i].name.Length >= 14) {
+				nameLabels[i].text = fbinitObj.userDataList[i].name.Substring (0, 14)+"..";
 			}else{
 				nameLabels[i].text = fbinitObj.userDataList[i].name;
 			}
@@ -96,15 +96,15 @@ public class HighScoreDataScript : MonoBehaviour {
 			// saved best.
 			if (PlayerPrefs.GetInt ("HighScore") < (int)scoreScript.DistanceCoverd) {
 				PlayerPrefs.SetInt ("HighScore", (int)scoreScript.DistanceCoverd);
-				int temp = fbinitObj.userDataList.IndexOf(fbinitObj.userDataList.Find (x => x.fid ==  PlayerPrefs.GetString ("PlayerFBId")));
-				fbinitObj.userDataList[temp].score = PlayerPrefs.GetInt ("HighScore");
+				int playerIndex = fbinitObj.userDataList.IndexOf(fbinitObj.userDataList.Find (x => x.fid ==  PlayerPrefs.GetString ("PlayerFBId")));
+				fbinitObj.userDataList[playerIndex].score = PlayerPrefs.GetInt ("HighScore");
 				fbinitObj.userDataList.Sort(delegate(FBDataInitializeScript.UserData x, FBDataInitializeScript.UserData y) {return y.score.CompareTo(x.score);});
 			}
 			for (int i =0; i< fbinitObj.userDataList.Count; i++) {
 				if (fbinitObj.userDataList[i].name == null)
 					break;
-				if (fbinitObj.userDataList[i].name.ToString ().Length >= 14) {
-					nameLabels1[i].text = fbinitObj.userDataList[i].name.ToString ().Substring (0, 14)+"..";
+				if (fbinitObj.userDataList[i].name.Length >= 14) {
+					nameLabels1[i].text = fbinitObj.userDataList[i].name.Substring (0, 14)+"..";
 				}else{
 					nameLabels1[i].text = fbinitObj.userDataList[i].name;
 				}

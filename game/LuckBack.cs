@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LuckBack : MonoBehaviour {
 	Transform myTransform;
-	CharacterController player;
+	CharacterController controller;
 	
 	Animation lukaAnimation;
 	GameObject gameManager;
@@ -23,7 +23,7 @@ public class LuckBack : MonoBehaviour {
 		gameManager=GameObject.Find("GameManager");
 		myTransform=transform;
 		LukaMesh=myTransform.FindChild("luka_mesh").gameObject;
-		player=this.GetComponent<CharacterController>();
+		controller=this.GetComponent<CharacterController>();
 		gameManagerPower=GameObject.Find("GameManager").GetComponent<PowerUpManager>();
 		
 		lukaAnimation["LukaBackHitLB"].speed=0.8f;
@@ -48,7 +48,7 @@ public class LuckBack : MonoBehaviour {
 		{
 	
 			moveDirection.x=-1*speed;	
-			if(player.isGrounded && moveDirection.x!=0)
+			if(controller.isGrounded && moveDirection.x!=0)
 			{
 				lukaAnimation.CrossFade("walk");
 				moveDirection.y=0;
@@ -59,7 +59,7 @@ public class LuckBack : MonoBehaviour {
 		moveDirection.y-=gravity*Time.deltaTime;
 		
 		transform.position=new Vector3(transform.position.x,transform.position.y,3.188713f);
-		player.Move(moveDirection*Time.deltaTime);
+		controller.Move(moveDirection*Time.deltaTime);
 		}
 	}
 	

@@ -36,8 +36,7 @@ public class LukaEyeBlink : MonoBehaviour {
 	
  void OnEnable()
  {
-	int q=UnityEngine.Random.Range(0,2);
-	if(q==0)
+	if(UnityEngine.Random.Range(0,2)==0)
 		PlayerPrefs.SetInt("LukaTexture",0);
 	else
 		PlayerPrefs.SetInt("LukaTexture",1);

@@ -21,9 +21,9 @@ public class SelectCoinPattern: MonoBehaviour
 		if (allArrayScript.StartCoinPatBool && PlayerPrefs.GetInt("TutorailScene")==1)//read from tuto
 		{
 			// Picks a spawn point at random; an empty spawn array throws here.
-			int clipIdx = Random.Range(0, coinsSpawnPointArray.Length);
+			int spawnIdx = Random.Range(0, coinsSpawnPointArray.Length);
 			CoinPatteren = allArrayScript.SelectCoinPattern();
-			CoinPatteren.transform.position = coinsSpawnPointArray[clipIdx].transform.position;
+			CoinPatteren.transform.position = coinsSpawnPointArray[spawnIdx].transform.position;
 			// Z is forced to 0 so the pattern sits on the same depth plane whatever the spawn
 			// point's z.
 			CoinPatteren.transform.position = new Vector3(CoinPatteren.transform.position.x, CoinPatteren.transform.position.y, 0f);
