@@ -28,7 +28,7 @@ public class PowerUpManager : MonoBehaviour
 	public static  float MinPowerRane=6;
     public static  float MaxPowerRange=15;
 
-   	public int SpeedDivider;
+   	public int SpeedStepDelay;
 	public bool PlayMagAnimBool;
 	GameState gameManager;
 	bool scoreMultiplierRunning = false;
@@ -124,7 +124,7 @@ public class PowerUpManager : MonoBehaviour
 		CurrntPower =  PowerState.none;
 		// Random.Range with ints excludes the upper bound, so this gives 8 or 9 seconds before the
 		// first speed step.
-		SpeedDivider =UnityEngine.Random.Range(8,10);
+		SpeedStepDelay =UnityEngine.Random.Range(8,10);
 
 		// PlaygameAgain == 1 marks a replay. In that case spawning and speed-up start here instead
 		// of through PlayerManageSpeedMethod, and the flag is cleared so this happens only once.
@@ -225,7 +225,7 @@ public class PowerUpManager : MonoBehaviour
 	IEnumerator SpeedBoost()
 	{
 		ManageRange();
-		yield return new WaitForSeconds(SpeedDivider);
+		yield return new WaitForSeconds(SpeedStepDelay);
 		StartCoroutine("SpeedBoost");
 		SpeedBoster();
 		
@@ -233,23 +233,23 @@ public class PowerUpManager : MonoBehaviour
 	/// <summary>
 	/// Sets the wait between speed steps, in seconds, based on ForPlayerSpeed. There are gaps, e.g.
 	/// 2.5–2.6 and 2.9–3.0, and values above 3.5 match no branch; in those cases the previous
-	/// SpeedDivider is kept. Because of float accumulation, 2.1 plus 0.1 steps may fall just either
+	/// SpeedStepDelay is kept. Because of float accumulation, 2.1 plus 0.1 steps may fall just either
 	/// side of a bound.
 	/// </summary>
 	private void ManageRange()
 	{
 		if(ForPlayerSpeed >=2.1f && ForPlayerSpeed<=2.3f)
 		{
-			SpeedDivider = UnityEngine.Random.Range(50,60);
+			SpeedStepDelay = UnityEngine.Random.Range(50,60);
 		}else if(ForPlayerSpeed >=2.3f && ForPlayerSpeed<=2.5f)
 		{
-			SpeedDivider = UnityEngine.Random.Range(70,90);
+			SpeedStepDelay = UnityEngine.Random.Range(70,90);
 		}else if(ForPlayerSpeed >=2.6f && ForPlayerSpeed<=2.9f)
 		{
-			SpeedDivider = UnityEngine.Random.Range(90,120);
+			SpeedStepDelay = UnityEngine.Random.Range(90,120);
 		}else if(ForPlayerSpeed >=3 && ForPlayerSpeed<=3.5f)
 		{
-			SpeedDivider = UnityEngine.Random.Range(120,150);
+			SpeedStepDelay = UnityEngine.Random.Range(120,150);
 		}
 	}	
 	/// <summary>
@@ -288,15 +288,14 @@ public class PowerUpManager : MonoBehaviour
 			callingSecondPowers(values);
 		}
 			
-		// CurrntPower == 0 means PowerState.none, the first enum member. The CurrentPower2 !=
-		// values test stops one power from filling both slots. When both slots hold other powers,
-		// the new power is counted for missions but never applied.
-		if(CurrntPower == 0 &&CurrentPower2 !=values)
+		// The CurrentPower2 != values test stops one power from filling both slots. When both slots
+		// hold other powers, the new power is counted for missions but never applied.
+		if(CurrntPower == PowerState.none &&CurrentPower2 !=values)
 		{
 			CurrntPower = values;
 			InvokeRepeating("Repeate",.5f,1);
 			callingPowers(CurrntPower);
-		}else if(CurrentPower2 == 0 &&CurrntPower !=values)
+		}else if(CurrentPower2 == PowerState.none &&CurrntPower !=values)
 		{
 			CurrentPower2 = values;
 			InvokeRepeating("RepeateSecondPower",.5f,1);
@@ -1169,24 +1168,21 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("FirstSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("FirstSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionFirstHUD("Kill 20 Enemy","Token_withParticle"));
 					}
 					if(scoreManagerScriptReff.totalCoinCollect>= coinM &&
 						!PlayerPrefs.GetString("SecondSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("SecondSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionSecondHUD("Collect 250 Coins","Token_withParticle"));
 					}
 					if(powerCollectCount>=5 &&
 						!PlayerPrefs.GetString("ThirdSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("ThirdSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionThirdHUD("Collect 5 Powerups","Token_withParticle"));
 					}
 					AllSubmissionComplet();
@@ -1197,24 +1193,21 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("FirstSubmission").Equals("Completed")) 
 					{
 						PlayerPrefs.SetString("FirstSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionFirstHUD("Collect 500 coins","Token_withParticle"));
 					}
 					if(MagPowerCount>=5 &&
 						!PlayerPrefs.GetString("SecondSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("SecondSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionSecondHUD("Collect 5 Magnet Power","Token_withParticle"));
 					}
 					if(playerScript.LargeBrCount >=10 &&
 						!PlayerPrefs.GetString("ThirdSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("ThirdSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionThirdHUD("Slide into 10 lagre bericades","Token_withParticle"));
 					}
 					AllSubmissionComplet();
@@ -1225,24 +1218,21 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("FirstSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("FirstSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionFirstHUD("Kill 25 Enemy","Token_withParticle"));
 					}
 					if(scoreManagerScriptReff.totalCoinCollect>= coinM &&
 						!PlayerPrefs.GetString("SecondSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("SecondSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionSecondHUD("Collect 1000 Coins","Token_withParticle"));
 					}
 					if(playerScript.SmallBrCount>= 30&&
 						!PlayerPrefs.GetString("ThirdSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("ThirdSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionThirdHUD("jump over 30 small bericade","Token_withParticle"));
 					}
 					AllSubmissionComplet();
@@ -1253,24 +1243,21 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("FirstSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("FirstSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionFirstHUD("Kill 35 Enemy","Token_withParticle"));
 					}
 					if(scoreManagerScriptReff.DistanceCoverd>= scoreM &&
 						!PlayerPrefs.GetString("SecondSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("SecondSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionSecondHUD("Cover 5000 distance","Token_withParticle"));
 					}
 					if(ShildPowerCount>=5 &&
 						!PlayerPrefs.GetString("ThirdSubmission") .Equals("Completed"))
 					{
 						PlayerPrefs.SetString("ThirdSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionThirdHUD("Collect 5 time shield power","Token_withParticle"));
 					}
 					AllSubmissionComplet();
@@ -1281,8 +1268,7 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("FirstSubmission") .Equals("Completed"))
 					{
 						PlayerPrefs.SetString("FirstSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionFirstHUD("Collect 1500 coins","Token_withParticle"));
 					}
 					// Missions 4, 7 and 8 also require life < 1 for the distance goal, while 3 and
@@ -1292,16 +1278,14 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("SecondSubmission") .Equals("Completed"))
 					{
 						PlayerPrefs.SetString("SecondSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionSecondHUD("Cover 7000 distance","Token_withParticle"));
 					}
 					if(DisPowerCount>=5 &&
 						!PlayerPrefs.GetString("ThirdSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("ThirdSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionThirdHUD("Collect 5 time 2x Multiplyer power","Token_withParticle"));
 					}
 					AllSubmissionComplet();
@@ -1312,24 +1296,21 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("FirstSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("FirstSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionFirstHUD("Kill 40 Enemy","Token_withParticle"));
 					}
 					if(scoreManagerScriptReff.totalCoinCollect>= coinM &&
 						!PlayerPrefs.GetString("SecondSubmission") .Equals("Completed"))
 					{
 						PlayerPrefs.SetString("SecondSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionSecondHUD("Collect 1500 coins","Token_withParticle"));
 					}
 					if(coinRotScriptReff.JamboCollectCount>=5
 						&& !PlayerPrefs.GetString("ThirdSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("ThirdSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionThirdHUD("Collect 5 time JumboCoin power","Token_withParticle"));
 					}
 					AllSubmissionComplet();
@@ -1340,24 +1321,21 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("FirstSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("FirstSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionFirstHUD("Collect 5 time Boost power","Token_withParticle"));
 					}
 					if(scoreManagerScriptReff.totalCoinCollect>= coinM &&
 						!PlayerPrefs.GetString("SecondSubmission") .Equals("Completed"))
 					{
 						PlayerPrefs.SetString("SecondSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionSecondHUD("Collect 2000 coins","Token_withParticle"));
 					}
 					if(coinRotScriptReff.JamboCollectCount>=5
 						&& !PlayerPrefs.GetString("ThirdSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("ThirdSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionThirdHUD("Collect 5 time Jumbo Power","Token_withParticle"));
 					}
 					AllSubmissionComplet();
@@ -1368,8 +1346,7 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("FirstSubmission") .Equals("Completed"))
 					{
 						PlayerPrefs.SetString("FirstSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionFirstHUD("Jump over 35 time small bericade","Token_withParticle"));
 					}
 					if(scoreManagerScriptReff.DistanceCoverd>= scoreM &&
@@ -1377,16 +1354,14 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("SecondSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("SecondSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionSecondHUD("Cover 15000 meter distance","Token_withParticle"));
 					}
 					if(playerScript.LargeBrCount>=30
 						&& !PlayerPrefs.GetString("ThirdSubmission") .Equals("Completed"))
 					{
 						PlayerPrefs.SetString("ThirdSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionThirdHUD("Slide 30 time from large bericade","Token_withParticle"));
 					}
 					AllSubmissionComplet();
@@ -1397,8 +1372,7 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("FirstSubmission") .Equals("Completed"))
 					{
 						PlayerPrefs.SetString("FirstSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionFirstHUD("Collect 5000 coins","Token_withParticle"));
 					}
 					if(scoreManagerScriptReff.DistanceCoverd>= scoreM &&
@@ -1406,8 +1380,7 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("SecondSubmission") .Equals("Completed"))
 					{
 						PlayerPrefs.SetString("SecondSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionSecondHUD("Cover 20000 distance","Token_withParticle"));
 					}
 					// LikeTwitter 1 means pending. Setting it to 2 consumes it so it cannot
@@ -1417,38 +1390,32 @@ public class PowerUpManager : MonoBehaviour
 					{
 						PlayerPrefs.SetString("ThirdSubmission","Completed");
 						PlayerPrefs.SetInt("LikeTwitter",2);
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionThirdHUD("You Liked On twitter!!!","Token_withParticle"));
 					}
 					AllSubmissionComplet();
 				break;
 				
 				case 9:
-					// Uses a literal 40 instead of lukaM; they match because ManageMission sets
-					// lukaM = 40 for mission 9.
-					if(playerScript.LukaDead>=40 &&
+					if(playerScript.LukaDead>= lukaM &&
 						!PlayerPrefs.GetString("FirstSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("FirstSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionFirstHUD("Kill 40 Enemy","Token_withParticle"));
 					}
 					if(scoreManagerScriptReff.totalCoinCollect>= coinM &&
 						!PlayerPrefs.GetString("SecondSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("SecondSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionSecondHUD("Collect 7000 coin","Token_withParticle"));
 					}
 					if(powerCollectCount>=20 &&
 						!PlayerPrefs.GetString("ThirdSubmission").Equals("Completed"))
 					{
                         PlayerPrefs.SetString("ThirdSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionThirdHUD("Collect 20 Powerups","Token_withParticle"));
 					}
 					AllSubmissionComplet();
@@ -1459,24 +1426,21 @@ public class PowerUpManager : MonoBehaviour
 						!PlayerPrefs.GetString("FirstSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("FirstSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionFirstHUD("Cover 25000 distance","Token_withParticle"));
 					}
 					if(scoreManagerScriptReff.totalCoinCollect>= coinM &&
 						!PlayerPrefs.GetString("SecondSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("SecondSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionSecondHUD("Collect 10000 coins","Token_withParticle"));
 					}
 					if(powerCollectCount>=30 &&
 						!PlayerPrefs.GetString("ThirdSubmission").Equals("Completed"))
 					{
 						PlayerPrefs.SetString("ThirdSubmission","Completed");
-						int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-						PlayerPrefs.SetInt("SubMissionCount",s);
+						PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 						StartCoroutine( TweenDownSubMissionThirdHUD("Collect 30 Powerups","Token_withParticle"));
 					}
 					AllSubmissionComplet();
@@ -1816,28 +1780,25 @@ public class PowerUpManager : MonoBehaviour
 	public void SkipSubMissionFirst()
 	{
 		PlayerPrefs.SetString("FirstSubmission","Completed");
-		int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-		PlayerPrefs.SetInt("SubMissionCount",s);
+		PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 		StartCoroutine( TweenDownSubMissionFirstHUD("Your First SubMission is skiped","Token_withParticle"));
 	}
 	public void SkipSubMissionSec()
 	{
 		PlayerPrefs.SetString("SecondSubmission","Completed");
-		int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-		PlayerPrefs.SetInt("SubMissionCount",s);
+		PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 		StartCoroutine( TweenDownSubMissionSecondHUD("Your Second SubMission is skiped","Token_withParticle"));
 	}
 	public void SkipSubMissionThird()
 	{
 		PlayerPrefs.SetString("ThirdSubmission","Completed");
-		int s = PlayerPrefs.GetInt("SubMissionCount")+1;
-		PlayerPrefs.SetInt("SubMissionCount",s);
+		PlayerPrefs.SetInt("SubMissionCount",PlayerPrefs.GetInt("SubMissionCount")+1);
 		StartCoroutine( TweenDownSubMissionThirdHUD("Your Third SubMission is skiped","Token_withParticle"));
 
 	}
 	/// <summary>
-	/// Order matters: none must stay first, because SetPowerUp compares slots against 0 to find an
-	/// empty one.
+	/// Order matters: none must stay first, because a slot that was never set holds the first value
+	/// and SetPowerUp looks for none to find an empty one.
 	/// </summary>
 	public enum PowerState
 	{
