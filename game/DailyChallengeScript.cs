@@ -71,9 +71,8 @@ public class DailyChallengeScript : MonoBehaviour {
 		// colour tag and the rest keeps the label's colour, e.g. "JUMP" with IndexVal 2 becomes
 		// "[ffffff]JU[-]MP". An IndexVal beyond the string length makes Remove throw.
 		if(PlayerPrefs.GetInt("IndexVal") != PlayerPrefs.GetString("ChalangeString").Length){
-			string s = "[ffffff]"+ PlayerPrefs.GetString("ChalangeString").Remove(PlayerPrefs.GetInt("IndexVal")) + "[-]"+
+			DailyChallengeMissionLabel.text = "[ffffff]"+ PlayerPrefs.GetString("ChalangeString").Remove(PlayerPrefs.GetInt("IndexVal")) + "[-]"+
 				PlayerPrefs.GetString("ChalangeString").Substring(PlayerPrefs.GetInt("IndexVal"));
-			DailyChallengeMissionLabel.text = s;
 			CompletedLabel.text = string.Empty;
 		}
 		else if(PlayerPrefs.GetInt("IndexVal") == PlayerPrefs.GetString("ChalangeString").Length){

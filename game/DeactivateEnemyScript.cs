@@ -5,7 +5,7 @@ public class DeactivateEnemyScript : MonoBehaviour {
 	public Mesh barrigadeOriginalMesh;
 	public Mesh barrigadeSmallOriginalMesh;
 	public Texture stoneOriginalTexture;
-	bool enabledBool;
+	bool seenOnce;
 	public Texture gupponDeafultTexture, gupponDeath;
 	public Texture HupponDefaulTexture, hupponDeath;
 
@@ -13,10 +13,10 @@ public class DeactivateEnemyScript : MonoBehaviour {
 	/// Only objects seen at least once are reset when they leave view.
 	/// </summary>
 	void OnBecameVisible(){
-		enabledBool=true;
+		seenOnce=true;
 	}
 	void OnBecameInvisible () {
-		if(enabledBool){
+		if(seenOnce){
 			// The reset is chosen by object name; any other name only clears the flag.
 			switch (gameObject.name)
 			{
@@ -47,7 +47,7 @@ public class DeactivateEnemyScript : MonoBehaviour {
 
 				
 			}
-			enabledBool=false;
+			seenOnce=false;
 		}
 	}
 	void NewObst()

@@ -2,20 +2,19 @@ using UnityEngine;
 
 public class DeativateGO : MonoBehaviour {
     /// <summary>
-    /// This field hides the inherited Behaviour.enabled. It stops the parent from being turned off
-    /// before this object has been seen at least once.
+    /// It stops the parent from being turned off before this object has been seen at least once.
     /// </summary>
-    bool enabled = false;
+    bool seenOnce = false;
 
     void OnBecameVisible()
     {
-        enabled = true;
+        seenOnce = true;
     }
 
 	void OnBecameInvisible () {
-        if (enabled)
+        if (seenOnce)
         {
-            enabled = false;
+            seenOnce = false;
             transform.parent.gameObject.active = false;
         }
 	

@@ -15,7 +15,7 @@ public class FriendCompetitionScript : MonoBehaviour {
 	Texture2D initialImage;
 
 
-	bool check;
+	bool playerFound;
 	bool isCompetitonStart;//boolean for starting competition
 	int playerIndex;//index of player in user data list.
 	bool isNetAvailable;//device is connected to net or not
@@ -75,11 +75,11 @@ public class FriendCompetitionScript : MonoBehaviour {
 		// The player lookup runs once per object, and again each frame until the collected list
 		// holds the player. Lower list indices are treated as ranked ahead, so index minus one is
 		// the next friend up.
-		if(!check){
+		if(!playerFound){
 			playerIndex=fbinitObj.userDataList.IndexOf(fbinitObj.userDataList.Find(x=>x.fid==PlayerPrefs.GetString("PlayerFBId")));
 			FriendAheadIndex=playerIndex-1;
-			check=playerIndex!=-1;
-			if(!check)
+			playerFound=playerIndex!=-1;
+			if(!playerFound)
 				return;
 		}
 		
@@ -97,8 +97,7 @@ public class FriendCompetitionScript : MonoBehaviour {
 					
 				}
 				else{
-					string val=((int)scoreScript.DistanceCoverd).ToString();
-					friendScore.text=friendScore.text=val;
+					friendScore.text=((int)scoreScript.DistanceCoverd).ToString();
 					
 				}
 			

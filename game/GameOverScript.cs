@@ -48,8 +48,7 @@ public class GameOverScript : MonoBehaviour {
 	{
 		// The counter only advances while ads are on; with "AdRemoved" nonzero it stays frozen.
 		if (PlayerPrefs.GetInt ("AdRemoved") == 0) {
-			int a = PlayerPrefs.GetInt ("gameoverAd")+1;
-			PlayerPrefs.SetInt ("gameoverAd", a);
+			PlayerPrefs.SetInt ("gameoverAd", PlayerPrefs.GetInt ("gameoverAd")+1);
 			// Example: the counter goes 1, 2, 3, so the ad shows on the third, sixth, ninth game
 			// over and so on.
 			if (PlayerPrefs.GetInt("gameoverAd") % 3 == 0)

@@ -89,9 +89,8 @@ public class GamePauseBackHandleScript : MonoBehaviour {
 
 		// Same progress colouring as the daily challenge panel, without the Completed label.
 		if(PlayerPrefs.GetInt("IndexVal") != PlayerPrefs.GetString("ChalangeString").Length){
-			string s = "[ffffff]"+ PlayerPrefs.GetString("ChalangeString").Remove(PlayerPrefs.GetInt("IndexVal")) + "[-]"+
+			DailyChallengeMissionLabel.text = "[ffffff]"+ PlayerPrefs.GetString("ChalangeString").Remove(PlayerPrefs.GetInt("IndexVal")) + "[-]"+
 				PlayerPrefs.GetString("ChalangeString").Substring(PlayerPrefs.GetInt("IndexVal"));
-			DailyChallengeMissionLabel.text = s;
 		}
 		else if(PlayerPrefs.GetInt("IndexVal") == PlayerPrefs.GetString("ChalangeString").Length){
 			DailyChallengeMissionLabel.text = "[ffffff]" + PlayerPrefs.GetString("ChalangeString") + "[-]";

@@ -8,14 +8,14 @@ public class ManageDailyMissions : MonoBehaviour {
 	void Awake() 
 	{
 		DateTime currerntDate=System.DateTime.Now;
-		string s=currerntDate.Date.ToString();
-		if(PlayerPrefs.GetString("date")!=s)
+		string today=currerntDate.Date.ToString();
+		if(PlayerPrefs.GetString("date")!=today)
 	 	{
 			DailyStrObtain=dailyChalangeText[UnityEngine.Random.Range(0,dailyChalangeText.Length)];
 			PlayerPrefs.SetString("ChalangeString", DailyStrObtain);
 			PlayerPrefs.SetInt("IndexVal",0);
 	
-			PlayerPrefs.SetString("date",s);
+			PlayerPrefs.SetString("date",today);
 			
 			PlayerPrefs.SetInt("DailyChallangeCompletValue",0);
 	 	}

@@ -52,12 +52,12 @@ public class ObstacleEntryScript : MonoBehaviour {
     /// Uses Random.Range for integers, so the upper bound is exclusive. This loops forever if every
     /// pool entry in the range is already active.
     /// </summary>
-    public GameObject SelectEnemy(int satrtIndex ,int arrayLength )
+    public GameObject SelectEnemy(int satrtIndex ,int endIndex )
     {
-        randomEnemy = Random.Range(satrtIndex, arrayLength);
+        randomEnemy = Random.Range(satrtIndex, endIndex);
         while (enemyPool[randomEnemy].active)
         { 
-            randomEnemy = Random.Range(satrtIndex, arrayLength);
+            randomEnemy = Random.Range(satrtIndex, endIndex);
         }
         return enemyPool[randomEnemy];
     }

@@ -1200,10 +1200,10 @@ public class PlayerScript : MonoBehaviour {
     }
 
     // function used to display the text lable 
-    internal void DisplayScorePopup(string score, Vector3 go)
+    internal void DisplayScorePopup(string score, Vector3 pos)
     {
         GameObject insText;
-        insText = (GameObject)Instantiate(textmest, go + new Vector3(-10.0f, 1.0f, 0.0f), Quaternion.identity);
+        insText = (GameObject)Instantiate(textmest, pos + new Vector3(-10.0f, 1.0f, 0.0f), Quaternion.identity);
         // The popup is turned 180 degrees on Y so it faces the camera.
         insText.transform.eulerAngles = new Vector3(0.0f, 180.0f, 0.0f);
         insText.GetComponent<FloatingTextScript>().BringItForward(score);
