@@ -361,26 +361,26 @@ public class ClickManagerHUD : MonoBehaviour
 		_glowSecondMultiplyerIcon.SetActive (false);
 	}
 	
-	public void progressSliderUpdate (float x)
+	public void progressSliderUpdate (float progress)
 	{
 		// The glow turns on once the value drops to 0.296 or below and stays on until
 		// invisibleProgressPowerImage hides it.
-		if (x <= 0.296f && !_glowMultiplyerIcon.active) {
+		if (progress <= 0.296f && !_glowMultiplyerIcon.active) {
 			
 			_glowMultiplyerIcon.SetActive (true);
 		}
 		
-		slider.sliderValue = x;
+		slider.sliderValue = progress;
 	}
 	
-	public void secondProgressSliderUpdate (float x)
+	public void secondProgressSliderUpdate (float progress)
 	{
-		if (x <= 0.296f && !_glowSecondMultiplyerIcon.active) {
+		if (progress <= 0.296f && !_glowSecondMultiplyerIcon.active) {
 			_glowSecondMultiplyerIcon.SetActive (true);
 		}
 		
 		
-		secondSlider.sliderValue = x;
+		secondSlider.sliderValue = progress;
 	}
 	//.....For Buttons...in Game Pause.....
 	public void ResumeBtnGmPause ()

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CoinPatternScrpt : MonoBehaviour {
 
-	bool pass;
+	bool started;
 	Vector3 pos;
 	public Vector3 CoinInitialPosition{
 		get{return pos;}
@@ -10,15 +10,15 @@ public class CoinPatternScrpt : MonoBehaviour {
 
 	void Start () {
 		pos=transform.localPosition;
-		pass=true;
+		started=true;
 	}
 	
 	/// <summary>
-	/// Restores the starting local position when re-enabled. pass stops the first OnEnable, which
+	/// Restores the starting local position when re-enabled. started stops the first OnEnable, which
 	/// runs before Start, from applying an unset position.
 	/// </summary>
 	void OnEnable () {
-		if(pass){
+		if(started){
 			transform.localPosition=pos;
 		}
 	}

@@ -183,7 +183,7 @@ public class MenuBackHandleScript : MonoBehaviour
 
 
 
-	void OnApplicationPause (bool focus)
+	void OnApplicationPause (bool pauseStatus)
 	{
 	}
 }

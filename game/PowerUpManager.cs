@@ -258,14 +258,14 @@ public class PowerUpManager : MonoBehaviour
 	/// collection also counts toward the "Collect N Powerups" missions, and CheckMission runs
 	/// before the slot logic.
 	/// </summary>
-	public void SetPowerUp(PowerState values)
+	public void SetPowerUp(PowerState power)
 	{
 		powerCollectCount++;
 		CheckMission();
 		// Picking up the power already running in slot one restarts it. The bar refills to 1, the
 		// old reset coroutine and tick are cancelled, and callingPowers starts a fresh PowerReset
 		// for the full duration.
-		if(CurrntPower == values)
+		if(CurrntPower == power)
 		{
 			
 			// Resetting tim to 1 refills the slot-one progress bar. Repeate then counts it down
@@ -277,27 +277,27 @@ public class PowerUpManager : MonoBehaviour
 			StopCoroutine("PowerReset");
             CancelInvoke("Repeate");
             InvokeRepeating("Repeate",.5f,1);
-			callingPowers(values);
-		}else if(CurrentPower2 ==values)
+			callingPowers(power);
+		}else if(CurrentPower2 ==power)
 		{
 			_secondTim =1;
 			SecondGlowProgressbarIcon.SetActive(false);
 			StopCoroutine("PowerResetSEC");
             CancelInvoke("RepeateSecondPower");
             InvokeRepeating("RepeateSecondPower",.5f,1);
-			callingSecondPowers(values);
+			callingSecondPowers(power);
 		}
 			
-		// The CurrentPower2 != values test stops one power from filling both slots. When both slots
+		// The CurrentPower2 != power test stops one power from filling both slots. When both slots
 		// hold other powers, the new power is counted for missions but never applied.
-		if(CurrntPower == PowerState.none &&CurrentPower2 !=values)
+		if(CurrntPower == PowerState.none &&CurrentPower2 !=power)
 		{
-			CurrntPower = values;
+			CurrntPower = power;
 			InvokeRepeating("Repeate",.5f,1);
 			callingPowers(CurrntPower);
-		}else if(CurrentPower2 == PowerState.none &&CurrntPower !=values)
+		}else if(CurrentPower2 == PowerState.none &&CurrntPower !=power)
 		{
-			CurrentPower2 = values;
+			CurrentPower2 = power;
 			InvokeRepeating("RepeateSecondPower",.5f,1);
 			callingSecondPowers(CurrentPower2);
 		}
@@ -309,10 +309,10 @@ public class PowerUpManager : MonoBehaviour
 	/// when slot two is not running the same power, so a shared effect stays on until both slots
 	/// expire.
 	/// </summary>
-	IEnumerator PowerReset(float values)
+	IEnumerator PowerReset(float seconds)
 	{
 		
-		yield return new WaitForSeconds(values);
+		yield return new WaitForSeconds(seconds);
 		clickmanager.progressSliderUpdate(1);
 		
 		// Only the first matching branch runs, so at most one effect is undone per expiry.
@@ -359,10 +359,10 @@ public class PowerUpManager : MonoBehaviour
 	/// <summary>
 	/// Mirror of PowerReset for slot two. Keep the two in step when adding a power type.
 	/// </summary>
-	IEnumerator PowerResetSEC(float values)
+	IEnumerator PowerResetSEC(float seconds)
 	{
 		
-		yield return new WaitForSeconds(values);
+		yield return new WaitForSeconds(seconds);
 		clickmanager.secondProgressSliderUpdate(1);
 		
 		if(CurrentPower2 == PowerState.invisiblity && CurrntPower !=PowerState.invisiblity)

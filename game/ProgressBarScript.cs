@@ -25,10 +25,10 @@ public class ProgressBarScript : MonoBehaviour {
 	
 	
 	
-	public void SliderUpdate( float x)
+	public void SliderUpdate( float progress)
 	{
        
-		slider.sliderValue = x;
+		slider.sliderValue = progress;
 	}
 	
 }

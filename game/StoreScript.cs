@@ -20,13 +20,13 @@ public class StoreScript : MonoBehaviour {
 	public PurchaseStoreScript purchaseValue;
 	public ScoreManager scoreScript;
 	
-	public  UnityEngine.GameObject _progressbarMagnet;			// Power upgrade 
-	public  UnityEngine.GameObject _progressbarBoost; 			// Power upgrade 
-	public  UnityEngine.GameObject _progressbarCoindoubler;		// Power upgrade 
-	public  UnityEngine.GameObject _progressbarMultiplyer;		// Power upgrade 
-	public  UnityEngine.GameObject _progressbarShield;			// Power upgrade 
-	public  UnityEngine.GameObject _progressbarJumbotest;		// Power upgrade 
-	public  UnityEngine.GameObject _progressbarDoubleJump;		// Power upgrade 
+	public  GameObject _progressbarMagnet;			// Power upgrade 
+	public  GameObject _progressbarBoost; 			// Power upgrade 
+	public  GameObject _progressbarCoindoubler;		// Power upgrade 
+	public  GameObject _progressbarMultiplyer;		// Power upgrade 
+	public  GameObject _progressbarShield;			// Power upgrade 
+	public  GameObject _progressbarJumbotest;		// Power upgrade 
+	public  GameObject _progressbarDoubleJump;		// Power upgrade 
 	
 	private UISlider sliderMagnet;
 	private UISlider sliderBoost;
@@ -44,12 +44,12 @@ public class StoreScript : MonoBehaviour {
 	public  UILabel SpecialPowerupForBuy;
 
 	// Purchase Coinc Panel script
-	public	UnityEngine.GameObject PurchaseCoinsPanel;
+	public	GameObject PurchaseCoinsPanel;
 	// Skipped Panel
-	public	UnityEngine.GameObject FirstSkipMission;
-	public	UnityEngine.GameObject SecondSkipMission;
-	public	UnityEngine.GameObject ThirdSkipMission;
-	public  UnityEngine.GameObject SpecialPowerPanel;
+	public	GameObject FirstSkipMission;
+	public	GameObject SecondSkipMission;
+	public	GameObject ThirdSkipMission;
+	public  GameObject SpecialPowerPanel;
 	
 	private PurchaseCoinsPanelScript purchaseScript;
 
