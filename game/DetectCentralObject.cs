@@ -145,7 +145,7 @@ public class DetectCentralObject : MonoBehaviour {
 		else if(PlayerPrefs.GetInt("TotalCoinOnGameOver") < 30000 && 
 		        PlayerPrefs.GetString("purchasewola").Equals(string.Empty)){
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(MeCharacterHUD);
+			purchaseScript.SetDeactiveHUD(MeCharacterHUD);
 		}
 		else if(PlayerPrefs.GetString("purchasewola").Equals("purchased")){
 			clickManagerHUD.mNerdFlurry.LogEvent("Wola is selected ");
@@ -190,7 +190,7 @@ public class DetectCentralObject : MonoBehaviour {
 		else if(PlayerPrefs.GetInt("TotalCoinOnGameOver") < 30000 && 
 		        PlayerPrefs.GetString("purchaselina").Equals(string.Empty)){
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(MeCharacterHUD);
+			purchaseScript.SetDeactiveHUD(MeCharacterHUD);
 		}
 		else if(PlayerPrefs.GetString("purchaselina").Equals("purchased")){
 			clickManagerHUD.mNerdFlurry.LogEvent("Lina is selected ");
@@ -236,7 +236,7 @@ public class DetectCentralObject : MonoBehaviour {
 		        PlayerPrefs.GetString("purchaseOozie").Equals(string.Empty)){
 
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(MeCharacterHUD);
+			purchaseScript.SetDeactiveHUD(MeCharacterHUD);
 		}
 		else if(PlayerPrefs.GetString("purchaseOozie").Equals("purchased")){
 			clickManagerHUD.mNerdFlurry.LogEvent("Oozie is selected ");
@@ -281,7 +281,7 @@ public class DetectCentralObject : MonoBehaviour {
 		else if(PlayerPrefs.GetInt("TotalCoinOnGameOver") < 50000 && 
 		        PlayerPrefs.GetString("purchaseBoogy").Equals(string.Empty)){
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(MeCharacterHUD);
+			purchaseScript.SetDeactiveHUD(MeCharacterHUD);
 		}
 		else if(PlayerPrefs.GetString("purchaseBoogy").Equals("purchased")){
 			PlayerPrefs.SetInt("PlayerTexture",4);

@@ -19,7 +19,7 @@ public class PurchaseCoinsPanelScript : MonoBehaviour
 		/// <summary>
 		/// Must be called before SelectButtonOnClick, which deactivates the stored HUD.
 		/// </summary>
-		public void GetDeactiveHUD (GameObject HUD)
+		public void SetDeactiveHUD (GameObject HUD)
 		{
 				DeactiveHUD = HUD;
 		}

@@ -120,7 +120,7 @@ public class StoreScript : MonoBehaviour {
 		if(int.Parse(BoostScoreLabel.text) > PlayerPrefs.GetInt("TotalCoinOnGameOver"))
 		{
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(gameObject);
+			purchaseScript.SetDeactiveHUD(gameObject);
 		}
 		
 		// int.Parse throws FormatException unless the label holds only an integer.
@@ -142,7 +142,7 @@ public class StoreScript : MonoBehaviour {
 		if(int.Parse(CoinDoublerScoreLabel.text) > PlayerPrefs.GetInt("TotalCoinOnGameOver"))
 		{
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(gameObject);
+			purchaseScript.SetDeactiveHUD(gameObject);
 		}
 		purchaseValue.DeductCoinDoubler(int.Parse(CoinDoublerScoreLabel.text));
 		CoinDoublerProgressSliderUpdate(purchaseValue.GetCoinDoubleTimeLevel());
@@ -161,7 +161,7 @@ public class StoreScript : MonoBehaviour {
 		if(int.Parse(MagnetScoreLabel.text) > PlayerPrefs.GetInt("TotalCoinOnGameOver"))
 		{
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(gameObject);
+			purchaseScript.SetDeactiveHUD(gameObject);
 		}
 		
 		purchaseValue.DeductCoinsMagnet(int.Parse(MagnetScoreLabel.text));
@@ -181,7 +181,7 @@ public class StoreScript : MonoBehaviour {
 		if(int.Parse(MultiplyerScoreLabel.text) > PlayerPrefs.GetInt("TotalCoinOnGameOver"))
 		{
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(gameObject);
+			purchaseScript.SetDeactiveHUD(gameObject);
 		}
 		
 		purchaseValue.DeductCoinsScoreMultiplier(int.Parse(MultiplyerScoreLabel.text));
@@ -201,7 +201,7 @@ public class StoreScript : MonoBehaviour {
 		if(int.Parse(ShieldScoreLabel.text) > PlayerPrefs.GetInt("TotalCoinOnGameOver"))
 		{
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(gameObject);
+			purchaseScript.SetDeactiveHUD(gameObject);
 		}
 		purchaseValue.DeductCoinsShield(int.Parse(ShieldScoreLabel.text));
 		ShieldProgressSliderUpdate(purchaseValue.GetShieldTimeLevel());
@@ -220,7 +220,7 @@ public class StoreScript : MonoBehaviour {
 		if(int.Parse(DoubleJumpLabel.text) > PlayerPrefs.GetInt("TotalCoinOnGameOver"))
 		{
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(gameObject);
+			purchaseScript.SetDeactiveHUD(gameObject);
 		}
 		
 		purchaseValue.DeductCoinsDublejump(int.Parse(DoubleJumpLabel.text));
@@ -240,7 +240,7 @@ public class StoreScript : MonoBehaviour {
 		if(int.Parse(JumboLabel.text) > PlayerPrefs.GetInt("TotalCoinOnGameOver"))
 		{
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(gameObject);
+			purchaseScript.SetDeactiveHUD(gameObject);
 		}
 		purchaseValue.DeductCoinsJumbopower(int.Parse(JumboLabel.text));
 		GetjamboSliderUpdate(purchaseValue.GetScoreJumbopowerLevel());
@@ -273,7 +273,7 @@ public class StoreScript : MonoBehaviour {
 		else if(2000 > PlayerPrefs.GetInt("TotalCoinOnGameOver"))
 		{
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(gameObject);
+			purchaseScript.SetDeactiveHUD(gameObject);
 		}
 	}
 	
@@ -299,7 +299,7 @@ public class StoreScript : MonoBehaviour {
 		else if(2000 > PlayerPrefs.GetInt("TotalCoinOnGameOver"))
 		{
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(gameObject);
+			purchaseScript.SetDeactiveHUD(gameObject);
 		}
 	}
 	
@@ -319,7 +319,7 @@ public class StoreScript : MonoBehaviour {
 		else if(2000 > PlayerPrefs.GetInt("TotalCoinOnGameOver"))
 		{
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(gameObject);
+			purchaseScript.SetDeactiveHUD(gameObject);
 		}
 	}
 	
@@ -339,7 +339,7 @@ public class StoreScript : MonoBehaviour {
 		else if(2000 > PlayerPrefs.GetInt("TotalCoinOnGameOver"))
 		{
 			PurchaseCoinsPanel.SetActive(true);
-			purchaseScript.GetDeactiveHUD(gameObject);
+			purchaseScript.SetDeactiveHUD(gameObject);
 		}
 	}
 	
