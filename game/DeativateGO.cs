@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class DeativateGO : MonoBehaviour {
     /// <summary>
-    /// It stops the parent from being turned off before this object has been seen at least once.
+    /// The flag keeps the parent from being turned off before this object has been seen once.
     /// </summary>
     bool seenOnce = false;
 
